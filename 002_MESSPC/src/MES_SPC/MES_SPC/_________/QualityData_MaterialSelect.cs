@@ -1,5 +1,4 @@
 using DataLinkMesWork;
-using MES_SPC.ENUMCollection;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -924,7 +924,7 @@ namespace MES_SPC
             dt = null;
             string proc = "";
             string selStr = "select distinct 订单号 from 生产计划_派工订单 where 产品型号='" + EscapeSql(typeSel) + "'";
-            DataLinkMesWork.DataAccess.ExecuteDataTable(selStr, ApplicationConfiguration.ERP_ConnectionString, out dt, out proc);
+            DataLinkMesWork.SQLCommon.ExecuteDataTable(selStr, ApplicationConfiguration.ERP_ConnectionString, out dt, out proc);
         }
         public static void GetEngineArriveLeave_OrderNum(string startTime, string endTime, out DataTable dt)
         {
