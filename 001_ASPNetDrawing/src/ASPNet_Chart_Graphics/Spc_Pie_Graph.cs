@@ -20,7 +20,7 @@ namespace ASPNet_Drawing
         {
             m_iBoundingSquareSize   = 150;
             m_fRadialTickerBuffer   = 12;
-            m_QuadrantToShow        = Graph.QuadrantType.Quad1234;
+            m_QuadrantToShow        = QuadrantType.Quad1234;
         }
 
         #region Public Properties
@@ -130,7 +130,7 @@ namespace ASPNet_Drawing
 
         protected override bool CalculateQudarantToShow()
         {
-            m_QuadrantToShow = Graph.QuadrantType.Quad1234;
+            m_QuadrantToShow = QuadrantType.Quad1234;
 
             return (true);
         }

@@ -1,4 +1,3 @@
-using ASPNet_Drawing.CommonDefinitions;
 using System;
 using System.Drawing;
 using System.Xml;

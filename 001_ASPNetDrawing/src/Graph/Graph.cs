@@ -11,7 +11,7 @@ namespace ASPNet_Drawing
 		{
 			m_LineColor = Color.Blue;
 			m_GraphType		= Graph.Type.LineGraph2D;
-			m_QuadrantToShow = Graph.QuadrantType.Quad1;
+			m_QuadrantToShow = QuadrantType.Quad1;
 		}
 		public Color LineColor
 		{

@@ -9,7 +9,7 @@ namespace ASPNet_Drawing
 	{
 		public BarGroupGraph2D()
 		{
-			m_GraphType = ASPNet_Drawing.Type.BarGraph2D;
+			m_GraphType = Type.BarGraph2D;
 			m_QuadrantToShow = ASPNet_Drawing.QuadrantType.Quad1;
 		}
 		#region Methods

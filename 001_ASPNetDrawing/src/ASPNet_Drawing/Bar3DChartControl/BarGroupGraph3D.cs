@@ -16,7 +16,7 @@ namespace ASPNet_Drawing
 		#region Constructor / Destructor
 		public BarGroupGraph3D()
 		{
-			m_GraphType = ASPNet_Drawing.Type.BarGraph3D;
+			m_GraphType = Type.BarGraph3D;
 			m_QuadrantToShow = ASPNet_Drawing.QuadrantType.Quad1;
 			m_fDepthFactor = 0.02f;
 		}

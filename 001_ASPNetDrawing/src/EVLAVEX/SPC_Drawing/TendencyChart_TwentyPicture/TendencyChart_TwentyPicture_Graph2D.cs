@@ -34,7 +34,7 @@ namespace ASPNet_Drawing
             m_Spc_TendencyChart_Twenty_LineDot_shape = 2;
             m_Spc_TendencyChart_Twenty_LineDot_Size = 2;
             m_GraphType = TendencyChart_TwentyPicture_Graph.Type.LineGraph2D;
-            m_QuadrantToShow = TendencyChart_TwentyPicture_Graph.QuadrantType.Quad1;
+            m_QuadrantToShow = QuadrantType.Quad1;
             m_Spc_TendencyChart_Twenty_X_Digits = 3;
             m_Spc_TendencyChart_Twenty_R_Digits = 3;
         }

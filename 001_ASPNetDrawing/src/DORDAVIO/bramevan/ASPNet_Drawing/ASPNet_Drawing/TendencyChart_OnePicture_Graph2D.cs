@@ -30,7 +30,7 @@ namespace ASPNet_Drawing
             m_Spc_TendencyChart_One_LineDot_Size = 2;
 
             m_GraphType = Graph.Type.LineGraph2D;
-            m_QuadrantToShow = Graph.QuadrantType.Quad1;
+            m_QuadrantToShow = QuadrantType.Quad1;
 
             m_Spc_TendencyChart_One_X_Digits = 3;
             m_Spc_TendencyChart_One_R_Digits = 3;

@@ -1,0 +1,30 @@
+namespace ASPNet_Drawing
+{
+	/// <summary>
+	/// 表格的一列: 列名, 宽度, 对齐方式.
+	/// </summary>
+	public class GraphTableDataObject
+	{
+		protected string m_sColumnName;
+		protected float m_fWidth;
+		protected int m_iAli;
+
+		public string ColumnName
+		{
+			set { m_sColumnName = value; }
+			get { return m_sColumnName; }
+		}
+
+		public float Width
+		{
+			set { m_fWidth = value; }
+			get { return m_fWidth; }
+		}
+
+		public int Ali
+		{
+			set { m_iAli = value; }
+			get { return m_iAli; }
+		}
+	}
+}
