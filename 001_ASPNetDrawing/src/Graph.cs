@@ -248,7 +248,7 @@ namespace ASPNet_Drawing
 			m_bUseGradientColors = false;
 
 			m_iAxisPaddingLeft = 60;
-			m_iAxisPaddingRight = 40;
+			m_iAxisPaddingRight = 70;
 			m_iAxisPaddingTop = 40;
 			m_iAxisPaddingBottom = 50;
 			m_ChartAxis = new ChartAxis();
@@ -1104,10 +1104,8 @@ namespace ASPNet_Drawing
 		{
 			try
 			{
-				Graphics g = m_obGraphics;
-				SizeF xSize = g.MeasureString(m_strXAxisLabel == null ? "" : m_strXAxisLabel, m_XAxisLabelFont);
-				SizeF ySize = g.MeasureString(m_strYAxisLabel == null ? "" : m_strYAxisLabel, m_YAxisLabelFont, new PointF(0, 0),
-					new StringFormat(StringFormatFlags.DirectionVertical));
+				SizeF xSize = m_obGraphics.MeasureString(m_strXAxisLabel == null ? "" : m_strXAxisLabel, m_XAxisLabelFont);
+				SizeF ySize = MeasureVerticalText(m_strYAxisLabel, m_YAxisLabelFont);
 
 				m_XAxisLabelLocation.X = m_iAxisPaddingLeft + (m_iXAxisSpan - xSize.Width) / 2.0F;
 				m_XAxisLabelLocation.Y = m_iHeight - m_iAxisPaddingBottom / 2.0F - xSize.Height / 2.0F + 8;
@@ -1322,11 +1320,7 @@ namespace ASPNet_Drawing
 
 				if (m_bHasYAxisLabel && m_strYAxisLabel != null)
 				{
-					using (SolidBrush brush = new SolidBrush(m_YAxisLabelColor))
-					using (StringFormat format = new StringFormat(StringFormatFlags.DirectionVertical))
-					{
-						m_obGraphics.DrawString(m_strYAxisLabel, m_YAxisLabelFont, brush, m_YAxisLabelLocation, format);
-					}
+					DrawVerticalText(m_strYAxisLabel, m_YAxisLabelFont, m_YAxisLabelColor, m_YAxisLabelLocation);
 				}
 			}
 			catch (Exception ex)
@@ -1335,6 +1329,33 @@ namespace ASPNet_Drawing
 				return false;
 			}
 			return true;
+		}
+
+		// 竖写: 字一个一个从上往下排 (中文的竖写)
+		private SizeF MeasureVerticalText(string strText, Font font)
+		{
+			if (strText == null || strText.Length == 0)
+				return new SizeF(0, 0);
+
+			float fWidth = 0;
+			foreach (char ch in strText)
+				fWidth = Math.Max(fWidth, m_obGraphics.MeasureString(ch.ToString(), font).Width);
+			return new SizeF(fWidth, strText.Length * font.GetHeight(m_obGraphics));
+		}
+
+		private void DrawVerticalText(string strText, Font font, Color color, PointF pt)
+		{
+			SizeF size = MeasureVerticalText(strText, font);
+			float fLineHeight = font.GetHeight(m_obGraphics);
+			using (SolidBrush brush = new SolidBrush(color))
+			{
+				for (int i = 0; i < strText.Length; i++)
+				{
+					string strChar = strText[i].ToString();
+					float fCharWidth = m_obGraphics.MeasureString(strChar, font).Width;
+					m_obGraphics.DrawString(strChar, font, brush, pt.X + (size.Width - fCharWidth) / 2.0F, pt.Y + i * fLineHeight);
+				}
+			}
 		}
 
 		/// <summary>

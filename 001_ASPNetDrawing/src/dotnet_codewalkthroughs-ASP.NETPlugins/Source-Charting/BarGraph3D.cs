@@ -618,7 +618,7 @@ namespace ASPNet_Drawing
 				}
 
 				// draw the back surface of the graph bars
-				m_obGraphics.DrawRectangle(blackPen, (float)pt2dX1.X, (float)pt2dY1.Y, (float)this.m_iXAxisSpan, (float)this.m_iYAxisSpan);
+				m_obGraphics.DrawRectangle(blackPen, (float)pt2dX1.X, (float)pt2dX2.Y, (float)this.m_iXAxisSpan, (float)this.m_iYAxisSpan);
 
 				// draw the vertical guide line right
 				m_obGraphics.DrawLine(blackPen, obX2Pt, obY2Pt);
