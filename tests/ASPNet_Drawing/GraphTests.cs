@@ -1,0 +1,80 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Xml;
+using ASPNet_Drawing;
+using Xunit;
+
+namespace SPC.Tests.ASPNet_Drawing
+{
+    // Charts drawn through Graph.DrawGraph from XML data islands.
+    // Default layout: paddings left 60, right 70, top 40, bottom 50; a 400 x 300 chart has its plot area at x 60..330, y 40..250.
+    public class GraphTests
+    {
+        private static XmlDocument Xml(string text)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(text);
+            return doc;
+        }
+
+        private static string Point(int x, double y, string color)
+        {
+            return "<chartdata><x legend=\"P" + x + "\" visible=\"1\">" + x + "</x><y>" + y + "</y><color>" + color + "</color></chartdata>";
+        }
+
+        private static void AssertColor(Color expected, Bitmap bitmap, int x, int y)
+        {
+            Assert.Equal(expected.ToArgb(), bitmap.GetPixel(x, y).ToArgb());
+        }
+
+        [Fact]
+        public void BarGraphDrawsOneBarPerDataPoint()
+        {
+            BarGraph2D graph = new BarGraph2D();
+            graph.Width = 400;
+            graph.Height = 300;
+            graph.SetGraphData(Xml("<chart><chartdataisland>" + Point(1, 3, "Red") + Point(2, 5, "Lime") + Point(3, 2, "Blue")
+                + "</chartdataisland></chart>"));
+
+            Assert.True(graph.DrawGraph(ImageFormat.Png));
+            Bitmap bitmap = graph.m_obBitmap;
+            Assert.Equal(new Size(400, 300), bitmap.Size);
+
+            // Y axis 0..5 (tick 0.5) over 210 px: 42 px a unit. Three bars share 270 px: 90 px each, drawn 76 px wide.
+            AssertColor(Color.Red, bitmap, 98, 187);     // A = 3: x 60..136, y 124..250
+            AssertColor(Color.Lime, bitmap, 188, 145);   // B = 5: x 150..226, y 40..250
+            AssertColor(Color.Blue, bitmap, 278, 208);   // C = 2: x 240..316, y 166..250
+            Assert.NotEqual(Color.Red.ToArgb(), bitmap.GetPixel(98, 114).ToArgb());
+            AssertColor(Color.Lime, bitmap, 188, 114);
+        }
+
+        [Fact]
+        public void LineGroupGraphDrawsEachIslandFromTheOrigin()
+        {
+            LineGroupGraph2D graph = new LineGroupGraph2D();
+            graph.Width = 400;
+            graph.Height = 300;
+            graph.SetGraphData(Xml("<chart>"
+                + "<chartdataisland title=\"one\" shape=\"2\" size=\"3\">" + Point(1, 3, "Red") + Point(2, 5, "Red") + Point(3, 2, "Red") + "</chartdataisland>"
+                + "<chartdataisland title=\"two\" shape=\"1\" size=\"3\">" + Point(1, 1, "Blue") + Point(2, 4, "Blue") + "</chartdataisland>"
+                + "</chart>"));
+
+            Assert.True(graph.DrawGraph(ImageFormat.Png));
+
+            // X 0..3 over 270 px (90 a unit), Y 0..5 over 210 px (42 a unit), origin (60, 250).
+            AssertColor(Color.Red, graph.m_obBitmap, 240, 41);    // (2, 5)
+            AssertColor(Color.Blue, graph.m_obBitmap, 240, 82);   // (2, 4)
+            AssertColor(Color.Blue, graph.m_obBitmap, 150, 208);  // (1, 1)
+        }
+
+        [Fact]
+        public void DrawGraphFailsWithoutDataIslands()
+        {
+            BarGraph2D graph = new BarGraph2D();
+            Assert.False(graph.DrawGraph(ImageFormat.Png));
+
+            graph.SetGraphData(Xml("<chart><chartdata><x>1</x><y>2</y></chartdata></chart>"));
+            Assert.False(graph.DrawGraph(ImageFormat.Png));
+        }
+    }
+}
