@@ -730,7 +730,7 @@ namespace ASPNet_Drawing
 		}
 
 		/// <summary>
-		/// 列表中数值的最小值和最大值 (与已有的值比较).
+		/// 列表中数值的最小值和最大值.
 		/// </summary>
 		protected void GetMinMax(ArrayList list, ref double dMin, ref double dMax)
 		{
