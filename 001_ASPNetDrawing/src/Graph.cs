@@ -1037,6 +1037,7 @@ namespace ASPNet_Drawing
 
 		/// <summary>
 		/// 按象限计算原点及两轴的端点 (X1-X2 为 X 轴, Y1 在上, Y2 在下).
+		/// 第一象限时 X 轴在下边, 原点在 Y 值为 0 的高度.
 		/// </summary>
 		protected virtual bool CalculateAxis()
 		{
@@ -1078,13 +1079,17 @@ namespace ASPNet_Drawing
 						m_Origin = new Point(iMiddleX, iMiddleY);
 						break;
 					default:
+						// X 轴在下边; 原点是数值 0 的位置 (数据从原点量起)
 						m_Origin = new Point(iLeft, iBottom);
+						if (m_iMaxYVal > m_iMinYVal)
+							m_Origin.Y = (int)(iBottom + m_iYAxisSpan * m_iMinYVal / (m_iMaxYVal - m_iMinYVal));
 						break;
 				}
 
+				int iXAxisY = m_QuadrantToShow == QuadrantType.Quad1 ? iBottom : m_Origin.Y;
 				m_ChartAxis.Origin = m_Origin;
-				m_ChartAxis.X1 = new Point(iLeft, m_Origin.Y);
-				m_ChartAxis.X2 = new Point(iRight, m_Origin.Y);
+				m_ChartAxis.X1 = new Point(iLeft, iXAxisY);
+				m_ChartAxis.X2 = new Point(iRight, iXAxisY);
 				m_ChartAxis.Y1 = new Point(m_Origin.X, iTop);
 				m_ChartAxis.Y2 = new Point(m_Origin.X, iBottom);
 			}
