@@ -20,156 +20,187 @@ namespace ASPNet_Drawing
 		{
 			get{return m_general_title;}
 		}
+
 		private string m_general_titlecolor = "#000080";
 		public string general_titlecolor
 		{
 			get{return m_general_titlecolor;}
 		}
+
 		private string m_general_titlesize = "14";
 		public string general_titlesize
 		{
 			get{return m_general_titlesize;}
 		}
+
 		private string m_general_TitlePaddingFromTop = "8";
 		public string general_TitlePaddingFromTop
 		{
 			get{return m_general_TitlePaddingFromTop;}
 		}
+
 		private string m_general_tickcolor = "#404040";
 		public string general_tickcolor
 		{
 			get{return m_general_tickcolor;}
 		}
+
 		private string m_general_height = "600";
 		public string general_height
 		{
 			get{return m_general_height;}
 		}
+
 		private string m_general_width = "800";
 		public string general_width
 		{
 			get{return m_general_width;}
 		}
+
 		private string m_general_paddingtop = "60";
 		public string general_paddingtop
 		{
 			get{return m_general_paddingtop;}
 		}
+
 		private string m_general_paddingbottom = "60";
 		public string general_paddingbottom
 		{
 			get{return m_general_paddingbottom;}
 		}
+
 		private string m_general_paddingleft = "80";
 		public string general_paddingleft
 		{
 			get{return m_general_paddingleft;}
 		}
+
 		private string m_general_paddingright = "90";
 		public string general_paddingright
 		{
 			get{return m_general_paddingright;}
 		}
+
 		private string m_general_xaxislabelcolor = "#000000";
 		public string general_xaxislabelcolor
 		{
 			get{return m_general_xaxislabelcolor;}
 		}
+
 		private string m_general_yaxislabelcolor = "#000000";
 		public string general_yaxislabelcolor
 		{
 			get{return m_general_yaxislabelcolor;}
 		}
+
 		private string m_general_xaxislabelsize = "10";
 		public string general_xaxislabelsize
 		{
 			get{return m_general_xaxislabelsize;}
 		}
+
 		private string m_general_yaxislabelsize = "10";
 		public string general_yaxislabelsize
 		{
 			get{return m_general_yaxislabelsize;}
 		}
+
 		private string m_general_xaxislabelNumdigit = "0";
 		public string general_xaxislabelNumdigit
 		{
 			get{return m_general_xaxislabelNumdigit;}
 		}
+
 		private string m_general_yaxislabelNumdigitLeft = "2";
 		public string general_yaxislabelNumdigitLeft
 		{
 			get{return m_general_yaxislabelNumdigitLeft;}
 		}
+
 		private string m_general_yaxislabelNumdigitRight = "2";
 		public string general_yaxislabelNumdigitRight
 		{
 			get{return m_general_yaxislabelNumdigitRight;}
 		}
+
 		private string m_general_XAxisTitleLabelSize = "11";
 		public string general_XAxisTitleLabelSize
 		{
 			get{return m_general_XAxisTitleLabelSize;}
 		}
+
 		private string m_general_YAxisTitleLabelSize = "11";
 		public string general_YAxisTitleLabelSize
 		{
 			get{return m_general_YAxisTitleLabelSize;}
 		}
+
 		private string m_general_XAxisTitleLabelPadding = "10";
 		public string general_XAxisTitleLabelPadding
 		{
 			get{return m_general_XAxisTitleLabelPadding;}
 		}
+
 		private string m_general_YAxisTitleLabelPadding = "10";
 		public string general_YAxisTitleLabelPadding
 		{
 			get{return m_general_YAxisTitleLabelPadding;}
 		}
+
 		private string m_general_mode = "01";
 		public string general_mode
 		{
 			get{return m_general_mode;}
 		}
+
 		private string m_general_mode_range = "0";
 		public string general_mode_range
 		{
 			get{return m_general_mode_range;}
 		}
+
 		private string m_general_bgcolor = "#ffffff";
 		public string general_bgcolor
 		{
 			get{return m_general_bgcolor;}
 		}
+
 		private string m_general_ftcolor1 = "";
 		public string general_ftcolor1
 		{
 			get{return m_general_ftcolor1;}
 		}
+
 		private string m_general_ftcolor2 = "";
 		public string general_ftcolor2
 		{
 			get{return m_general_ftcolor2;}
 		}
+
 		private string m_general_gradientfactor = "100";
 		public string general_gradientfactor
 		{
 			get{return m_general_gradientfactor;}
 		}
+
 		private string m_general_hatchcolor = "#4169e1";
 		public string general_hatchcolor
 		{
 			get{return m_general_hatchcolor;}
 		}
+
 		private string m_general_HasBorder = "1";
 		public string general_HasBorder
 		{
 			get{return m_general_HasBorder;}
 		}
+
 		private string m_general_BorderColor = "#808080";
 		public string general_BorderColor
 		{
 			get{return m_general_BorderColor;}
 		}
+
 		private string m_general_BorderSize = "1";
 		public string general_BorderSize
 		{
