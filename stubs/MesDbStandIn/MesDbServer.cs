@@ -309,7 +309,8 @@ namespace MesDbStandIn
             r.ReadUInt16();
             List<object[]> rows = new List<object[]>();
             List<string> outputs = new List<string>();
-            while (r.BaseStream.Position < msg.Length)
+            List<int> ordinals = new List<int>();
+            for (int ordinal = 0; r.BaseStream.Position < msg.Length; ordinal++)
             {
                 string name = Utf16.GetString(r.ReadBytes(r.ReadByte() * 2));
                 bool output = (r.ReadByte() & 0x01) != 0;
@@ -317,6 +318,7 @@ namespace MesDbStandIn
                 if (output)
                 {
                     outputs.Add(name);
+                    ordinals.Add(ordinal);
                 }
                 else
                 {
@@ -335,7 +337,7 @@ namespace MesDbStandIn
             for (int i = 0; i < outputs.Count; i++)
             {
                 w.Write((byte)0xAC);                // RETURNVALUE: ordinal, name, status, user type, flags, INTN(4), value
-                w.Write((ushort)i);
+                w.Write((ushort)ordinals[i]);
                 WriteBVarChar(w, outputs[i]);
                 w.Write((byte)0x01);
                 w.Write(0);
