@@ -76,5 +76,33 @@ namespace SPC.Tests.ASPNet_Drawing
             graph.SetGraphData(Xml("<chart><chartdata><x>1</x><y>2</y></chartdata></chart>"));
             Assert.False(graph.DrawGraph(ImageFormat.Png));
         }
+    
+
+        [Fact]
+        public void XRChartHasTheConfiguredSizeAndItsDataLines()
+        {
+            Spc_XR_RW_Chart_Config config = new Spc_XR_RW_Chart_Config();
+            Assert.True(config.Read_XR_Setting("Spc_XR"));
+            int width = int.Parse(config.Spc_XR_width);
+            int height = int.Parse(config.Spc_XR_height);
+            int paddingRight = int.Parse(config.Spc_XR_paddingright);
+            int lineColor = ColorTranslator.FromHtml(config.Spc_XR_DataLine_Color).ToArgb();
+
+            double[] x = { 10.2, 10.5, 9.8, 10.1, 10.9, 9.6, 10.3, 10.0, 10.4, 11.6, 10.2, 9.9, 10.1, 10.6, 9.7, 10.0 };
+            Bitmap chart = Spc_Draw.DrawXRChart(x, 4, 9.0, 11.5);
+
+            // The X chart above the R chart, each half the configured height.
+            Assert.Equal(new Size(width, height), chart.Size);
+            for (int top = 0; top < height; top += height / 2)
+            {
+                // Plot area: left padding 60, top padding 40, bottom padding 50.
+                int count = 0;
+                for (int px = 60; px < width - paddingRight; px++)
+                    for (int py = top + 40; py < top + height / 2 - 50; py++)
+                        if (chart.GetPixel(px, py).ToArgb() == lineColor)
+                            count++;
+                Assert.True(count > 100, "data line pixels: " + count);
+            }
+        }
     }
 }
