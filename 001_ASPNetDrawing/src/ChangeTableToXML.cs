@@ -88,10 +88,10 @@ namespace ASPNet_Drawing
 					obChartdata.SetParentRow(obIsland);
 					obChartdatas.Rows.Add(obChartdata);
 
-					// 每个x都带legend和visible(没给时为空和1,即显示)
+					// 每个x都带legend和visible(没给时为x的文字和1,即显示)
 					DataRow obX = obXs.NewRow();
 					obX[XmlSchemaDataSet.x_Text_FIELD] = obData[XmlSchemaDataSet.x_Text_FIELD];
-					obX[XmlSchemaDataSet.legend_FIELD] = GetText(obData, XmlSchemaDataSet.legend_FIELD, "");
+					obX[XmlSchemaDataSet.legend_FIELD] = GetText(obData, XmlSchemaDataSet.legend_FIELD, obData[XmlSchemaDataSet.x_Text_FIELD].ToString());
 					obX[XmlSchemaDataSet.visible_FIELD] = GetText(obData, XmlSchemaDataSet.visible_FIELD, "1");
 					obX.SetParentRow(obChartdata);
 					obXs.Rows.Add(obX);

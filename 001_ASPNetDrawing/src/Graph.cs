@@ -253,7 +253,7 @@ namespace ASPNet_Drawing
 			m_iAxisPaddingBottom = 50;
 			m_ChartAxis = new ChartAxis();
 			m_QuadrantToShow = QuadrantType.Quad1;
-			m_dMinXValue = 0;
+			m_dMinXValue = 1e+99;
 			m_dMaxXValue = 0;
 			m_dMinYValue = 0;
 			m_dMaxYValue = 0;
@@ -1458,7 +1458,7 @@ namespace ASPNet_Drawing
 			{
 				m_LegendRectangle.X = m_iWidth - (int)fWidth - 5;
 				m_LegendRectangle.Y = m_iAxisPaddingTop;
-				m_iAxisPaddingRight = Math.Max(m_iAxisPaddingRight, (int)fWidth + 10);
+				m_iAxisPaddingRight += (int)fWidth + 10;
 			}
 		}
 

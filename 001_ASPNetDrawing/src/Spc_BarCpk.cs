@@ -512,7 +512,7 @@ namespace ASPNet_Drawing
 			}
 			else
 			{
-				m_iAxisPaddingRight   = (int)legendAreaWidth + 10;
+				m_iAxisPaddingRight   += (int)legendAreaWidth + 10;
 				m_LegendRectangle.X      = (int)(Width-5-legendAreaWidth);
 				m_LegendRectangle.Y      = m_iAxisPaddingTop;
 			}

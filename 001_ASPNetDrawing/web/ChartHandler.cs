@@ -91,7 +91,7 @@ namespace ASPNet_Drawing
             return values;
         }
 
-        // s0, s1, ...: one DataTable a series, its values in column 2 (the column StatisticalFunction reads)
+        // s0, s1, ...: one DataTable a series: column 1 the point's label, column 2 its value (the columns SPC_Trend reads)
         private static DataTable[] Series(NameValueCollection query)
         {
             int count = 0;
@@ -100,17 +100,16 @@ namespace ASPNet_Drawing
                 count++;
             }
             DataTable[] tables = new DataTable[count];
-            string[] names = Names(query["names"]);
             for (int i = 0; i < count; i++)
             {
                 tables[i] = new DataTable();
                 tables[i].Columns.Add("no");
-                tables[i].Columns.Add("name");
+                tables[i].Columns.Add("x");
                 tables[i].Columns.Add("value", typeof(double));
                 double[] values = Values(query["s" + i]);
                 for (int j = 0; j < values.Length; j++)
                 {
-                    tables[i].Rows.Add(j + 1, names[i], values[j]);
+                    tables[i].Rows.Add(j + 1, j + 1, values[j]);
                 }
             }
             return tables;

@@ -40,7 +40,7 @@ namespace SPC.Tests.ASPNet_Drawing
 				Assert.Equal(i + 1, Convert.ToDouble(obPoints[i]["x"].InnerText));
 				Assert.Equal(dMeans[i], Convert.ToDouble(obPoints[i]["y"].InnerText));
 				Assert.Equal("Red", obPoints[i]["color"].InnerText);
-				Assert.Equal("", obPoints[i]["x"].Attributes["legend"].Value);
+				Assert.Equal((i + 1).ToString(), obPoints[i]["x"].Attributes["legend"].Value);
 				Assert.Equal(1, Convert.ToInt32(obPoints[i]["x"].Attributes["visible"].Value));
 			}
 		}
@@ -63,7 +63,7 @@ namespace SPC.Tests.ASPNet_Drawing
 			foreach (string sName in new string[] { "shape", "size", "ucl", "cl", "lcl" })
 				Single.Parse(obIsland.Attributes[sName].InnerText);
 			XmlNodeList obPoints = obIsland.SelectNodes("chartdata");
-			Assert.Equal("", obPoints[0]["x"].Attributes["legend"].Value);
+			Assert.Equal("1", obPoints[0]["x"].Attributes["legend"].Value);
 			Assert.Equal("1", obPoints[0]["x"].Attributes["visible"].Value);
 			Assert.Equal("上控制限", obPoints[1]["x"].Attributes["legend"].Value);
 			Assert.Equal("0", obPoints[1]["x"].Attributes["visible"].Value);

@@ -225,6 +225,7 @@ namespace ASPNet_Drawing
                                                 GraphDataObject objTmp = new GraphDataObject();
                                                 objTmp.X = Convert.ToDouble(xyNode["x"].InnerText);
                                                 objTmp.Y = Convert.ToDouble(xyNode["y"].InnerText);
+                                                objTmp.Visible = Convert.ToInt32(xyNode["x"].Attributes["visible"].Value);
 
                                                 strLegend = xyNode["x"].Attributes["legend"].Value;
                                                 AddLegendTextToCollection(strLegend);

@@ -575,7 +575,7 @@ namespace ASPNet_Drawing
             }
             else
             {
-                m_iAxisPaddingRight = (int)fLegendRectangleWidth + 10;
+                m_iAxisPaddingRight += (int)fLegendRectangleWidth + 10;
                 m_LegendRectangle.X = (int)(this.Width - 5 - fLegendRectangleWidth);
 
                 m_LegendRectangle.Y = m_iAxisPaddingTop;

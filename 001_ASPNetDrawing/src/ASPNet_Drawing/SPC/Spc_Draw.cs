@@ -411,7 +411,7 @@ namespace ASPNet_Drawing
             Graphics gr = Graphics.FromImage(bitmapMerge);
             gr.DrawImage(p_bitmap, 0, 0, p_bitmap.Size.Width, p_bitmap.Size.Height);
             gr.DrawImage(np_bitmap, 0, np_bitmap.Size.Height, np_bitmap.Size.Width, np_bitmap.Size.Height);
-            gr.DrawImage(bitmapTable, 0, p_bitmap.Size.Height + np_bitmap.Size.Height, bitmapTable.Size.Width, bitmapTable.Size.Height);
+            gr.DrawImage(bitmapTable, 0, p_bitmap.Size.Height + np_bitmap.Size.Height, np_bitmap.Size.Width, bitmapTable.Size.Height);
 
             if (p_bitmap != null)
                 p_bitmap.Dispose();

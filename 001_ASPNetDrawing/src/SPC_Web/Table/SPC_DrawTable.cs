@@ -423,7 +423,7 @@ namespace ASPNet_Drawing.Table
         public static Bitmap Spc_Table_PNP(double[] X, int n, int k)
         {
             Pen p = new Pen(Color.Black, 1);
-            Bitmap Bmp = new Bitmap(1000, (n + 4) * 15 + 5);
+            Bitmap Bmp = new Bitmap(1000, 4 * 18 + 5);
             Graphics g = Graphics.FromImage(Bmp);
             Font font1 = new Font("Tahoma", 7);
             Font font2 = new Font("Tahoma", 8, FontStyle.Bold);
