@@ -7,7 +7,7 @@ using Xunit;
 namespace SPC.Tests.ASPNet_Drawing
 {
     // Charts drawn through Graph.DrawGraph from XML data islands.
-    // Default layout: paddings left 60, right 70, top 40, bottom 50; a 400 x 300 chart has its plot area at x 60..330, y 40..250.
+    // Default layout: paddings left 60, right 70, top 40, bottom 50; a legend at the right takes its width + 10 more on the right.
     public class GraphTests
     {
         private static XmlDocument Xml(string text)
@@ -40,12 +40,13 @@ namespace SPC.Tests.ASPNet_Drawing
             Bitmap bitmap = graph.m_obBitmap;
             Assert.Equal(new Size(400, 300), bitmap.Size);
 
-            // Y axis 0..5 (tick 0.5) over 210 px: 42 px a unit. Three bars share 270 px: 90 px each, drawn 76 px wide.
-            AssertColor(Color.Red, bitmap, 98, 187);     // A = 3: x 60..136, y 124..250
-            AssertColor(Color.Lime, bitmap, 188, 145);   // B = 5: x 150..226, y 40..250
-            AssertColor(Color.Blue, bitmap, 278, 208);   // C = 2: x 240..316, y 166..250
-            Assert.NotEqual(Color.Red.ToArgb(), bitmap.GetPixel(98, 114).ToArgb());
-            AssertColor(Color.Lime, bitmap, 188, 114);
+            // Plot area x 60..288 (legend 42 px wide). Y axis 0..5 (tick 0.5) over 210 px: 42 px a unit.
+            // Three bars share 228 px: 76 px each, drawn 64 px wide.
+            AssertColor(Color.Red, bitmap, 92, 187);     // A = 3: x 60..124, y 124..250
+            AssertColor(Color.Lime, bitmap, 168, 145);   // B = 5: x 136..200, y 40..250
+            AssertColor(Color.Blue, bitmap, 244, 208);   // C = 2: x 212..276, y 166..250
+            Assert.NotEqual(Color.Red.ToArgb(), bitmap.GetPixel(92, 114).ToArgb());
+            AssertColor(Color.Lime, bitmap, 168, 114);
         }
 
         [Fact]
@@ -61,10 +62,10 @@ namespace SPC.Tests.ASPNet_Drawing
 
             Assert.True(graph.DrawGraph(ImageFormat.Png));
 
-            // X 0..3 over 270 px (90 a unit), Y 0..5 over 210 px (42 a unit), origin (60, 250).
-            AssertColor(Color.Red, graph.m_obBitmap, 240, 41);    // (2, 5)
-            AssertColor(Color.Blue, graph.m_obBitmap, 240, 82);   // (2, 4)
-            AssertColor(Color.Blue, graph.m_obBitmap, 150, 208);  // (1, 1)
+            // X 0..3 over 222 px (74 a unit, beside the legend), Y 0..5 over 210 px (42 a unit), origin (60, 250).
+            AssertColor(Color.Red, graph.m_obBitmap, 208, 41);    // (2, 5)
+            AssertColor(Color.Blue, graph.m_obBitmap, 208, 82);   // (2, 4)
+            AssertColor(Color.Blue, graph.m_obBitmap, 134, 208);  // (1, 1)
         }
 
         [Fact]
