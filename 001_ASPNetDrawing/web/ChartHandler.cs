@@ -5,13 +5,16 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
+using System.Text;
 using System.Web;
+using System.Xml;
 using ASPNet_Drawing.TendencyChart;
 
 namespace ASPNet_Drawing
 {
     /// <summary>
-    /// The web start: GET chart.ashx?chart=XR&amp;x=..&amp;n=..&amp;lsl=..&amp;usl=.. answers the chart as PNG.
+    /// The web start: GET chart.ashx?chart=XR&amp;x=..&amp;n=..&amp;lsl=..&amp;usl=.. answers the chart as PNG;
+    /// POST chart.ashx?graph=BarGraph2D with XML data islands in the body answers that chart class's picture.
     /// </summary>
     public class ChartHandler : IHttpHandler
     {
@@ -22,12 +25,23 @@ namespace ASPNet_Drawing
 
         public void ProcessRequest(HttpContext context)
         {
-            Bitmap bitmap = DrawChart(context.Request.QueryString);
+            Bitmap bitmap;
+            if (context.Request.HttpMethod == "POST")
+            {
+                using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                {
+                    bitmap = DrawGraph(context.Request.QueryString["graph"], reader.ReadToEnd());
+                }
+            }
+            else
+            {
+                bitmap = DrawChart(context.Request.QueryString);
+            }
             if (bitmap == null)
             {
                 context.Response.StatusCode = 400;
                 context.Response.ContentType = "text/plain";
-                context.Response.Write("unknown chart: " + context.Request.QueryString["chart"]);
+                context.Response.Write("unknown chart: " + (context.Request.QueryString["chart"] ?? context.Request.QueryString["graph"]));
                 return;
             }
             context.Response.ContentType = "image/png";
@@ -61,6 +75,26 @@ namespace ASPNet_Drawing
                 case "Trend": return new Spc_Draw().DrawTrendChart(Series(query), Names(query["names"]));
                 case "One": return OnePicture_Drawing.PrepareDataAndDrawing(Values(query["x"]));
                 case "Twenty": return TwentyPictures_Drawing.PrepareDataAndDrawing(Values(query["x"]));
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Creates the Graph subclass that name names, then LoadAndSetGraph, SetGraphData and DrawGraph; null for no such class.
+        /// </summary>
+        public static Bitmap DrawGraph(string name, string xml)
+        {
+            foreach (Type type in typeof(Graph).Assembly.GetTypes())
+            {
+                if (type.Name == name && type.IsSubclassOf(typeof(Graph)) && !type.IsAbstract)
+                {
+                    Graph graph = (Graph)Activator.CreateInstance(type);
+                    graph.LoadAndSetGraph();
+                    XmlDocument document = new XmlDocument();
+                    document.LoadXml(xml);
+                    graph.SetGraphData(document);
+                    return graph.DrawGraph(ImageFormat.Png) ? graph.m_obBitmap : null;
+                }
             }
             return null;
         }
