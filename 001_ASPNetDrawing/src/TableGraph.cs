@@ -50,6 +50,7 @@ namespace ASPNet_Drawing
         public void DrawTable(String tablename)
         {
             ArrayList ais = ProcessChartDataDrawTable(tablename);
+            DrawTableData(ais, null);
         }
 
         /// <summary>
@@ -61,6 +62,7 @@ namespace ASPNet_Drawing
         public void DrawTable(String tablename,DataTable m_dataTable)
         {
             ArrayList ais = ProcessChartDataDrawTable(tablename);
+            DrawTableData(ais, m_dataTable);
         }
         
         
@@ -109,7 +111,7 @@ namespace ASPNet_Drawing
 
                             goGraphColumnDataObject.Ali = int.Parse(columnnode["ali"].InnerText);
                             goGraphColumnDataObject.ColumnName = columnnode["columnname"].InnerText;
-                            goGraphColumnDataObject.ColumnName = columnnode["columntitle"].InnerText;
+                            goGraphColumnDataObject.ColumnTitle = columnnode["columntitle"].InnerText;
                             goGraphColumnDataObject.Width = float.Parse(columnnode["width"].InnerText);
 
                             columnlist.Add(goGraphColumnDataObject);
@@ -129,6 +131,64 @@ namespace ASPNet_Drawing
                 return null;
             }
 
+        }
+
+        /// <summary>
+        /// 按表格样式在 m_obBitmap 的左上角画表格: 第一行为列标题, 其后每行为 obTable 的一行 (按列名取值);
+        /// ali 0 左对齐, 1 居中, 2 右对齐. 还没有图时按 Width x Height 新建.
+        /// </summary>
+        protected bool DrawTableData(ArrayList columnlist, DataTable obTable)
+        {
+            if (columnlist == null)
+            {
+                System.Diagnostics.Trace.WriteLine("No table style.");
+                return false;
+            }
+            try
+            {
+                if (m_obBitmap == null)
+                {
+                    m_obBitmap = new Bitmap(m_iWidth, m_iHeight);
+                    m_obGraphics = Graphics.FromImage(m_obBitmap);
+                }
+                int iRows = 1 + (obTable == null ? 0 : obTable.Rows.Count);
+                float fLeft = m_TableGraphLineWidth / 2, fTop = m_TableGraphLineWidth / 2, fWidth = 0;
+                foreach (GraphTableDataObject column in columnlist)
+                    fWidth += column.Width;
+                float fHeight = iRows * m_TableGraphRowHeigh;
+
+                using (SolidBrush obBgBrush = new SolidBrush(ColorTranslator.FromHtml(m_TableGraphBgColor)))
+                using (SolidBrush obTextBrush = new SolidBrush(ColorTranslator.FromHtml(m_TableGraphTextColor)))
+                using (Pen obPen = new Pen(ColorTranslator.FromHtml(m_TableGraphLineColor), m_TableGraphLineWidth))
+                using (Font obFont = new Font(m_TableGraphFont, m_TableGraphTextSize, GraphicsUnit.Pixel))
+                using (StringFormat obFormat = new StringFormat())
+                {
+                    m_obGraphics.FillRectangle(obBgBrush, fLeft, fTop, fWidth, fHeight);
+                    obFormat.LineAlignment = StringAlignment.Center;
+                    float x = fLeft;
+                    foreach (GraphTableDataObject column in columnlist)
+                    {
+                        obFormat.Alignment = (StringAlignment)column.Ali;
+                        for (int i = 0; i < iRows; i++)
+                        {
+                            String text = (i == 0) ? column.ColumnTitle : Convert.ToString(obTable.Rows[i - 1][column.ColumnName]);
+                            RectangleF rect = new RectangleF(x, fTop + i * m_TableGraphRowHeigh, column.Width, m_TableGraphRowHeigh);
+                            m_obGraphics.DrawString(text, obFont, obTextBrush, rect, obFormat);
+                        }
+                        m_obGraphics.DrawLine(obPen, x, fTop, x, fTop + fHeight);
+                        x += column.Width;
+                    }
+                    m_obGraphics.DrawLine(obPen, x, fTop, x, fTop + fHeight);
+                    for (int i = 0; i <= iRows; i++)
+                        m_obGraphics.DrawLine(obPen, fLeft, fTop + i * m_TableGraphRowHeigh, x, fTop + i * m_TableGraphRowHeigh);
+                }
+            }
+            catch (Exception e)
+            {
+                System.Diagnostics.Trace.WriteLine(e.Message);
+                return false;
+            }
+            return true;
         }
 	}
 }
