@@ -388,6 +388,7 @@ namespace ASPNet_Drawing
 
             objNodeSource["Spc_TendencyChart_One_X_Digits"].InnerText = m_Spc_TendencyChart_One_X_Digits.Trim();
             objNodeSource["Spc_TendencyChart_One_R_Digits"].InnerText = m_Spc_TendencyChart_One_R_Digits.Trim();
+            objNodeSource["Spc_TendencyChart_One_BackgroundColor"].InnerText = m_Spc_TendencyChart_One_BackgroundColor.Trim();
 
 
             InXmlDocument.Save(GetPath());
