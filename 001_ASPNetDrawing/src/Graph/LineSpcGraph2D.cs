@@ -81,9 +81,9 @@ namespace ASPNet_Drawing
                 }
                 GraphDataObject objData4 = (GraphDataObject)alObjData[0];
                 objData4 = (GraphDataObject)alObjData[0];
-                float x_start = (float)objData4.X;
+                float x_start = (float)(objData4.X - XTickSpacing / 2);
                 objData4 = (GraphDataObject)alObjData[alObjData.Count - 1];
-                float x_end = (float)objData4.X;
+                float x_end = (float)(objData4.X - XTickSpacing / 2);
 
 
                 GraphGroupDataObject objGroupDataObject = (GraphGroupDataObject)m_GroupTitleList[0];

@@ -235,6 +235,11 @@ namespace ASPNet_Drawing
 				return false;
 			}
 
+			if (!this.CalculateBarHeightScale())
+			{
+				return false;
+			}
+
 			if (!this.CalculateAxisLocation())
 			{
 				return false;

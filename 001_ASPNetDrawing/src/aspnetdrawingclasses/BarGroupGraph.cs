@@ -80,6 +80,8 @@ namespace ASPNet_Drawing
 
                         // initialize the group bar title list
                         this.InitializeGroupBarTitleCollection();
+                        ArrayList obXList = new ArrayList ();
+                        ArrayList obYList = new ArrayList ();
 
                         // loop through each of the data island nodes
                         for (int i=0;i<this.m_iNumberOfDataIslands;i++)
@@ -111,8 +113,6 @@ namespace ASPNet_Drawing
                                     if (iNumbeOfChartData>0)
                                     {
                                         ArrayList obList = new ArrayList(iNumbeOfChartData);
-                                        ArrayList obXList = new ArrayList (iNumbeOfChartData);
-                                        ArrayList obYList = new ArrayList (iNumbeOfChartData);
 
                                         // loop through all the chartdata elements within each data island element
 
