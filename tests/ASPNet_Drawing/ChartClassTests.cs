@@ -75,11 +75,11 @@ namespace SPC.Tests.ASPNet_Drawing
         }
 
         [Fact]
-        public void BarGroupGraph2D_scales_every_group_to_the_largest_value_of_all()
+        public void BarGroupGraph2D_and_BarGraph2D_scale_to_the_largest_value_of_all_islands()
         {
-            Bitmap bitmap = Draw("BarGroupGraph2D",
-                Island("G1", Point("A", 1, 6, "Red"), Point("B", 2, 2, "Blue")),
-                Island("G2", Point("A", 1, 3, "Red"), Point("B", 2, 4, "Blue")));
+            string g1 = Island("G1", Point("A", 1, 6, "Red"), Point("B", 2, 2, "Blue"));
+            string g2 = Island("G2", Point("A", 1, 3, "Red"), Point("B", 2, 4, "Blue"));
+            Bitmap bitmap = Draw("BarGroupGraph2D", g1, g2);
 
             // Y 0..6 (51.67 px a unit); bars (434 - 10) / 4 = 106 apart, 90 wide: G1 at x 60, 166; G2 at x 282, 388.
             Assert.True(Is(Color.Red, bitmap, 105, 45));     // G1 A = 6: top 40
@@ -89,6 +89,13 @@ namespace SPC.Tests.ASPNet_Drawing
             Assert.True(Is(Color.Red, bitmap, 327, 200));    // G2 A = 3: top 195
             Assert.True(Is(Color.Blue, bitmap, 433, 150));   // G2 B = 4: top 144
             Assert.False(Is(Color.Blue, bitmap, 433, 100));
+
+            // BarGraph2D draws the first island only: bars 217 apart, 184 wide
+            bitmap = Draw("BarGraph2D", g1, g2);
+            Assert.True(Is(Color.Red, bitmap, 150, 45));     // A = 6: top 40
+            Assert.False(Is(Color.Red, bitmap, 150, 35));
+            Assert.True(Is(Color.Blue, bitmap, 370, 255));   // B = 2: top 247
+            Assert.False(Is(Color.Blue, bitmap, 370, 240));
         }
 
         [Fact]

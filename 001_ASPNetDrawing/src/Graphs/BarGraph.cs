@@ -92,6 +92,8 @@ namespace ASPNet_Drawing
 
 				// initialize islands list collection
 				this.m_obIslandList = new ArrayList(this.m_iNumberOfDataIslands);
+				ArrayList xList = new ArrayList();
+				ArrayList yList = new ArrayList();
 
 				// iterate through islands list
 				for (int islandCtr = 0; islandCtr < this.m_iNumberOfDataIslands; islandCtr++)
@@ -118,8 +120,6 @@ namespace ASPNet_Drawing
 							{
 								// create inner data lists
 								ArrayList dataList = new ArrayList(iNumberOfSubNodes);
-								ArrayList xList = new ArrayList(iNumberOfSubNodes);
-								ArrayList yList = new ArrayList(iNumberOfSubNodes);
 
 								// iterate through inner lists
 								for (int ctr = 0; ctr < iNumberOfSubNodes; ctr++)
