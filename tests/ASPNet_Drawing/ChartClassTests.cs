@@ -141,9 +141,11 @@ namespace SPC.Tests.ASPNet_Drawing
         }
 
         [Fact]
-        public void LineSpcGraph2D_points_in_their_slots_and_limits_across_them()
+        public void LineSpcGraph2D_draws_the_last_island_in_its_slots_and_its_limits_across_it()
         {
-            Bitmap bitmap = Draw("LineSpcGraph2D", Island("t", Point("1", 1, 11, "Blue"), Point("2", 2, 15, "Blue"), Point("3", 3, 9, "Blue"), Point("4", 4, 13, "Blue")));
+            // the last island is the one drawn, with its own limits
+            string other = "<chartdataisland title=\"o\" shape=\"2\" size=\"3\" ucl=\"30\" cl=\"20\" lcl=\"10\">" + Point("1", 1, 10, "Red") + Point("2", 2, 14, "Red") + "</chartdataisland>";
+            Bitmap bitmap = Draw("LineSpcGraph2D", other, Island("t", Point("1", 1, 11, "Blue"), Point("2", 2, 15, "Blue"), Point("3", 3, 9, "Blue"), Point("4", 4, 13, "Blue")));
 
             // Y 0..18 (tick 2, 17.22 px a unit); X 0..4 (117.5 px a slot), a point in the middle of its slot:
             // x 118.75, 236.25, 353.75, 471.25; y 160.6, 91.7, 195, 126.1. A dot spans 12.4 px from 2 px above-left of its point.
