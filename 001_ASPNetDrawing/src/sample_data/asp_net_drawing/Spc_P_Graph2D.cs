@@ -270,7 +270,7 @@ namespace ASPNet_Drawing
 				#endregion
 
 				#region Draw special dots in data range
-				for(int k=0; k< iRecordCount2 -1 ; k++)
+				for(int k=0; k< iRecordCount2 ; k++)
 				{					
 					GraphDataObject g_DataU = (GraphDataObject)DataParseInGroup[0][k];	
 					GraphDataObject g_DataC = (GraphDataObject)DataParseInGroup[1][k];			
