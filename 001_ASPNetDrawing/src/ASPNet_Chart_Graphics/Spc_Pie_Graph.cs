@@ -118,6 +118,8 @@ namespace ASPNet_Drawing
                         }
                     }
                 }
+                if (HasLegends)
+                    CalculateLegendsRectangle(m_sLegendCount);
             }
             catch (Exception ex)
             {
