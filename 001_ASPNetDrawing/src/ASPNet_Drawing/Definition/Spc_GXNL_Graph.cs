@@ -758,7 +758,7 @@ namespace ASPNet_Drawing
             }
             else
             {
-                this.m_dBarHeightScale = (double)this.m_iYAxisSpan / (double)(this.MaxYValue - this.MinYValue);
+                this.m_dBarHeightScale = (double)this.m_iYAxisSpan / (double)(this.m_iMaxYValRight - this.m_iMinYValRight);
             }
 
             return true;
