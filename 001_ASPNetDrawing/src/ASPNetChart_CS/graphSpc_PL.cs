@@ -1523,7 +1523,7 @@ namespace ASPNet_Drawing
         protected override void SetYTickSpacingRight()
         {
             this.m_dMaxYValueRight = this.m_dMaxYValue;
-            this.m_dMinYValueRight = this.m_dMinYValue;
+            this.m_dMinYValueRight = this.m_iMinYVal;
 
             double val = (m_dMaxYValueRight - m_dMinYValueRight) / 4;
             m_iYTickSpacingRight = float.Parse(val.ToString());
