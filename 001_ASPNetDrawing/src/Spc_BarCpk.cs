@@ -738,6 +738,12 @@ namespace ASPNet_Drawing
 			double maxMinDiff = (m_dMaxYValueRight - m_dMinYValueRight)/10;
 			m_iYTickSpacingRight = GetYTickSpacing(maxMinDiff);
 		}
+		protected override void SetXTickSpacing()
+		{
+			double maxMinDiff = (m_dMaxXValue - m_dMinXValue)/10;
+			m_iXTickSpacing = GetYTickSpacing(maxMinDiff);
+			m_XAxisLabelNumDigit = Math.Max(0, (int)Math.Ceiling(-Math.Log10(m_iXTickSpacing) - 0.001));
+		}
 	
 
 	}

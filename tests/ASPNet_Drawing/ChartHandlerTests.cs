@@ -157,11 +157,23 @@ namespace SPC.Tests.ASPNet_Drawing
             Pixels chart = Draw("chart=Cpk&n=5&lsl=9&usl=11.5&x=" + X);
             List<int> limits = chart.Lines(Red, 0, chart.Width, true);
             List<int> target = chart.Lines(Green, 0, chart.Width, true);
-            // LSL 9 at the axis, target 10.25 halfway, USL 11.5: the X axis runs over the data (9..13), not from 0
+            // LSL 9 at the axis, target 10.25 halfway, USL 11.5: the X axis runs over the data, not from 0
             Assert.Equal(2, limits.Count);
             Assert.Single(target);
             Assert.True(limits[1] - limits[0] > chart.Width / 4);
             Assert.InRange(target[0] - limits[0] - (limits[1] - target[0]), -2, 2);
+        }
+
+        [Fact]
+        public void CpkChartSpreadsTheHistogramOfDataFarFromZero()
+        {
+            // a bore of 25.00 mm +/- 0.05: the X ticks come from the data's range, so the bars are no sliver at the left axis
+            Pixels chart = Draw("chart=Cpk&n=4&lsl=24.95&usl=25.05&x=25.01,24.99,25.00,25.02,24.98,25.00,25.01,24.99,25.03,25.00,24.97,25.01,25.00,25.02,24.99,25.01,25.00,24.98,25.02,25.01");
+            // the two axes are the tallest black columns; the bars, from the first class mark to the last, lie between them
+            List<int> black = chart.ColumnCounts(Color.Black), bars = chart.ColumnCounts(Color.FromArgb(70, 130, 180));
+            int axis = black.Max();
+            int plot = black.FindLastIndex(c => c > axis * 0.9) - black.FindIndex(c => c > axis * 0.9);
+            Assert.True(bars.FindLastIndex(c => c > 0) - bars.FindIndex(c => c > 0) > plot / 3);
         }
 
         [Fact]

@@ -820,5 +820,12 @@ namespace ASPNet_Drawing
             double dbTemp = (m_dMaxYValueRight - m_dMinYValueRight) / 10;
             m_iYTickSpacingRight = GetYTickSpacing(dbTemp);
         }
+
+        protected override void SetXTickSpacing()
+        {
+            double dbTemp = (m_dMaxXValue - m_dMinXValue) / 10;
+            m_iXTickSpacing = GetYTickSpacing(dbTemp);
+            m_XAxisLabelNumDigit = Math.Max(0, (int)Math.Ceiling(-Math.Log10(m_iXTickSpacing) - 0.001));
+        }
     }
 }
