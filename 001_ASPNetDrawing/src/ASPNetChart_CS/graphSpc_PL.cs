@@ -1430,8 +1430,8 @@ namespace ASPNet_Drawing
                     if (i > 0)
                     {
                         startX = startX + (int)((float)m_arrLegendTextWidth[i - 1]+ m_sLegendTextSpacing);
+                        startX = startX + (m_sLegendWidth + m_sLegendTextSpacing);
                     }
-                    startX = startX + (i *  (m_sLegendWidth + m_sLegendTextSpacing));
 
                     pt.Y = (float)startY;
                     pt.X = (float)startX;
