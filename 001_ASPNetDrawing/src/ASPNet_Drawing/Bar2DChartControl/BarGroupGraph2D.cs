@@ -195,7 +195,10 @@ namespace ASPNet_Drawing
 							DrawChartTicker( m_obGraphics, points[0].X, points[0].Y, iDataWidth, iDataHeight, 3, null, m_TickerTextDirection, GraphAlignment, m_TickColor );
 						}
 
-						brush.Dispose();
+						if ( null != brush )
+						{
+							brush.Dispose();
+						}
 					}
 					// Update lef offset for next group of bars.
 					iDataBarTotalWidth =  ((int) points[0].X) + m_sGroupBarSpacing + (int)m_dEqualBarWidth;
