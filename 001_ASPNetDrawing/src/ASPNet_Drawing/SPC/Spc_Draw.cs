@@ -328,6 +328,12 @@ namespace ASPNet_Drawing
             gr.DrawImage(bitmap1, 200, 0, bitmap1.Size.Width, bitmap1.Size.Height);
             gr.DrawImage(bitmapTable, 0, bitmap1.Size.Height, bitmapTable.Size.Width, bitmapTable.Size.Height);
 
+            gr.Dispose();
+            if (bitmap1 != null)
+                bitmap1.Dispose();
+            if (bitmapTable != null)
+                bitmapTable.Dispose();
+
             return bitmapMerge;
         }
 
