@@ -674,8 +674,8 @@ namespace ASPNet_Drawing
             node["Spc_TendencyChart_Twenty_mode"].InnerText = this.m_Spc_TendencyChart_Twenty_mode.Trim();
             node["Spc_TendencyChart_Twenty_mode_range"].InnerText = this.m_Spc_TendencyChart_Twenty_mode_range.Trim();
             node["Spc_TendencyChart_Twenty_bgcolor"].InnerText = this.m_Spc_TendencyChart_Twenty_bgcolor.Trim();
-            node["Spc_TendencyChart_Twenty_ftcolor1"].InnerText = this.m_Spc_TendencyChart_Twenty_ftcolor1.Trim();
-            node["Spc_TendencyChart_Twenty_ftcolor2"].InnerText = this.m_Spc_TendencyChart_Twenty_ftcolor2.Trim();
+            node["Spc_TendencyChart_Twenty_ftcolor1"].InnerText = (this.m_Spc_TendencyChart_Twenty_ftcolor1 ?? string.Empty).Trim();
+            node["Spc_TendencyChart_Twenty_ftcolor2"].InnerText = (this.m_Spc_TendencyChart_Twenty_ftcolor2 ?? string.Empty).Trim();
             node["Spc_TendencyChart_Twenty_gradientfactor"].InnerText = this.m_Spc_TendencyChart_Twenty_gradientfactor.Trim();
             node["Spc_TendencyChart_Twenty_hatchcolor"].InnerText = this.m_Spc_TendencyChart_Twenty_hatchcolor.Trim();
             node["Spc_TendencyChart_Twenty_HasBorder"].InnerText = this.m_Spc_TendencyChart_Twenty_HasBorder.Trim();
