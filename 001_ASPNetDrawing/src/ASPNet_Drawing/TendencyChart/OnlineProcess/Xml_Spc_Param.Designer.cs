@@ -117,7 +117,7 @@ namespace ASPNet_Drawing {
             sXml += "<B3>0</B3>";
             sXml += "<B4>2.568</B4>";
             sXml += "<B5>0</B5>";
-            sXml += "<B6>2.676</B6>";
+            sXml += "<B6>2.276</B6>";
             sXml += "<D1>0</D1>";
             sXml += "<D2>4.358</D2>";
             sXml += "<D3>0</D3>";
@@ -218,7 +218,7 @@ namespace ASPNet_Drawing {
             sXml += "<B4>1.815</B4>";
             sXml += "<B5>0.179</B5>";
             sXml += "<B6>1.751</B6>";
-            sXml += "<D1>0.338</D1>";
+            sXml += "<D1>0.388</D1>";
             sXml += "<D2>5.306</D2>";
             sXml += "<D3>0.136</D3>";
             sXml += "<D4>1.864</D4>";
