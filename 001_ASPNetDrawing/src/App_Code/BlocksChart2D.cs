@@ -296,7 +296,7 @@ namespace ASPNet_Drawing
                         myBarRect.Width = (int)m_dEqualBarWidth;
                         myBarRect.Height = myY;
 
-                        if (this.UseGradientColors)
+                        if (this.UseGradientColors && myY > 0)
                             blockBrush = GetLinearGradientBrush(myBarRect, myColor, 130, LinearGradientMode.Horizontal);
                         else
                             blockBrush = new SolidBrush(myColor);
