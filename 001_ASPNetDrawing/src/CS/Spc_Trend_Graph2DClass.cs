@@ -97,7 +97,9 @@ namespace ASPNet_Drawing
                         if (dataObject2.Visible == 1)
                         {
                             Color theColor = Color.FromName(dataObject.Color);
-                            pen = new Pen(new SolidBrush(theColor), m_Spc_Trend_LineWidth);
+                            if (pen != null)
+                                pen.Dispose();
+                            pen = new Pen(theColor, m_Spc_Trend_LineWidth);
 
                             if (dataObject != null && dataObject2 != null)
                             {
