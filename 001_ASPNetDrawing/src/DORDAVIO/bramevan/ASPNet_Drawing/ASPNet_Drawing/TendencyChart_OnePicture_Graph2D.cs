@@ -168,6 +168,9 @@ namespace ASPNet_Drawing
                 ptXbarLCL_End.X = m_ChartAxis.Origin.X + (float)(fXMaxVal * m_fXScale);
                 ptXbarLCL_End.Y = m_ChartAxis.Origin.Y - (float)(fLCLVal * m_fYScale) + pianyi;
 
+                m_obGraphics.DrawLine(penUCL_LCL, ptXbarUCL, ptXbarUCL_End);
+                m_obGraphics.DrawLine(penCL, ptXbarCL, ptXbarCL_End);
+                m_obGraphics.DrawLine(penUCL_LCL, ptXbarLCL, ptXbarLCL_End);
                 string strUCLText = "UCL";
                 SizeF szUclTextSize = m_obGraphics.MeasureString(strUCLText, m_YTickFont);
                 ptXbarUCL_End.Y -= szUclTextSize.Height / 2;
@@ -177,19 +180,25 @@ namespace ASPNet_Drawing
                 {
                     fUCLVal = (float)Math.Round(fUCLVal, this.Spc_TendencyChart_One_X_Digits);
                     strUCLText = "UCL=" + fUCLVal.ToString();
+                    m_obGraphics.DrawString(strUCLText, m_YTickFont, new SolidBrush(m_Spc_TendencyChart_One_UCL_LCL_Color), ptXbarUCL_End);
                     fRXCLVal = (float)Math.Round(fRXCLVal, this.Spc_TendencyChart_One_X_Digits);
                     strUCLText = "CL =" + fRXCLVal.ToString();
+                    m_obGraphics.DrawString(strUCLText, m_YTickFont, new SolidBrush(m_Spc_TendencyChart_One_CL_Color), ptXbarCL_End);
                     fLCLVal = (float)Math.Round(fLCLVal, this.Spc_TendencyChart_One_X_Digits);
                     strUCLText = "LCL=" + fLCLVal.ToString();
+                    m_obGraphics.DrawString(strUCLText, m_YTickFont, new SolidBrush(m_Spc_TendencyChart_One_UCL_LCL_Color), ptXbarLCL_End);
                 }
                 else
                 {
                     fUCLVal = (float)Math.Round(fUCLVal, this.Spc_TendencyChart_One_R_Digits);
                     strUCLText = "UCL=" + fUCLVal.ToString();
+                    m_obGraphics.DrawString(strUCLText, m_YTickFont, new SolidBrush(m_Spc_TendencyChart_One_UCL_LCL_Color), ptXbarUCL_End);
                     fRXCLVal = (float)Math.Round(fRXCLVal, this.Spc_TendencyChart_One_R_Digits);
                     strUCLText = "CL =" + fRXCLVal.ToString();
+                    m_obGraphics.DrawString(strUCLText, m_YTickFont, new SolidBrush(m_Spc_TendencyChart_One_CL_Color), ptXbarCL_End);
                     fLCLVal = (float)Math.Round(fLCLVal, this.Spc_TendencyChart_One_R_Digits);
                     strUCLText = "LCL=" + fLCLVal.ToString();
+                    m_obGraphics.DrawString(strUCLText, m_YTickFont, new SolidBrush(m_Spc_TendencyChart_One_UCL_LCL_Color), ptXbarLCL_End);
                 }
 
                 if (penData != null)
