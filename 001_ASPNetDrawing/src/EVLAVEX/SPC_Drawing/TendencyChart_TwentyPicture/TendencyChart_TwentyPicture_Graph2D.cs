@@ -156,6 +156,10 @@ namespace ASPNet_Drawing
             ptEndLcl.X = m_ChartAxis.Origin.X + (float)(fmaxax * m_fXScale);
             ptEndLcl.Y= m_ChartAxis.Origin.Y -(float)( flcl * m_fYScale) + iZeroPosition;
 
+            m_obGraphics.DrawLine(dataUclLclPen, ptStartUcl, ptEndUcl);
+            m_obGraphics.DrawLine(dataCLPen, ptStartCl, ptEndCl);
+            m_obGraphics.DrawLine(dataUclLclPen, ptStartLcl, ptEndLcl);
+
             string szText="UCL";
 
             SizeF size = m_obGraphics.MeasureString(szText, m_YTickFont);
@@ -167,24 +171,30 @@ namespace ASPNet_Drawing
             {
                 fucl = (float)Math.Round(fucl, this.Spc_TendencyChart_Twenty_X_Digits);
                 szText="UCL=" + fucl.ToString();
+                m_obGraphics.DrawString(szText, m_YTickFont, dataUclLclPen.Brush, ptEndUcl);
 
                 fcl = (float)Math.Round(fcl, this.Spc_TendencyChart_Twenty_X_Digits);
                 szText="CL =" + fcl.ToString();
+                m_obGraphics.DrawString(szText, m_YTickFont, dataCLPen.Brush, ptEndCl);
 
                 flcl = (float)Math.Round(flcl, this.Spc_TendencyChart_Twenty_X_Digits);
                 szText="LCL=" + flcl.ToString();
+                m_obGraphics.DrawString(szText, m_YTickFont, dataUclLclPen.Brush, ptEndLcl);
 
             }
             else
             {
                 fucl = (float)Math.Round(fucl, this.Spc_TendencyChart_Twenty_R_Digits);
                 szText="UCL=" + fucl.ToString();
+                m_obGraphics.DrawString(szText, m_YTickFont, dataUclLclPen.Brush, ptEndUcl);
 
                 fcl = (float)Math.Round(fcl, this.Spc_TendencyChart_Twenty_R_Digits);
                 szText="CL =" + fcl.ToString();
+                m_obGraphics.DrawString(szText, m_YTickFont, dataCLPen.Brush, ptEndCl);
 
                 flcl = (float)Math.Round(flcl, this.Spc_TendencyChart_Twenty_R_Digits);
                 szText="LCL=" + flcl.ToString();
+                m_obGraphics.DrawString(szText, m_YTickFont, dataUclLclPen.Brush, ptEndLcl);
 
             }
 
