@@ -73,7 +73,7 @@ namespace ASPNet_Drawing
 
         public XmlTableSchemaDataSet()
         {
-            ReadXmlSchema("DrawGraph.xsd");
+            ReadXmlSchema(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DrawGraph.xsd"));
         }
 
         #endregion
