@@ -1189,9 +1189,8 @@ namespace ASPNet_Drawing
 					if (ctr > 0)
 					{
 						left = left + (int)((float)this.m_arrLegendTextWidth[ctr - 1]) + this.m_sLegendTextSpacing;
+						left = left + (this.m_sLegendWidth + this.m_sLegendTextSpacing);
 					}
-
-					left = left + ctr * (this.m_sLegendWidth + this.m_sLegendTextSpacing);
 
 					legendPoint.Y = top;
 					legendPoint.X = (float)left;
