@@ -493,6 +493,7 @@ namespace ASPNet_Drawing
 		protected override void SetYTickSpacing()
 		{
 			double tickSpacing	= ( m_dMaxYValue - m_dMinYValue ) / 8;
+			if( tickSpacing == 0 )	tickSpacing = 1;
 			m_iYTickSpacing		= GetYTickSpacing(tickSpacing);
 		}
 		
