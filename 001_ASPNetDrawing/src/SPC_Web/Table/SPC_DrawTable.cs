@@ -98,9 +98,9 @@ namespace ASPNet_Drawing.Table
             SolidBrush LSL_USL_BackColor = new SolidBrush(Color.GreenYellow);
             g.FillRectangle(LSL_USL_BackColor, 10, 4 + (n + 7) * dy, 65, 34);
             g.DrawString("USL=", font2, Brushes.Black, 10, 4 + (n + 7) * dy);
-            g.DrawString(USL.ToString().TrimEnd('0'), font3, Brushes.Black, 40, 4 + (n + 7) * dy);
+            g.DrawString(USL.ToString(), font3, Brushes.Black, 40, 4 + (n + 7) * dy);
             g.DrawString("LSL=", font2, Brushes.Black, 10, 4 + (n + 8) * dy);
-            g.DrawString(LSL.ToString().TrimEnd('0'), font3, Brushes.Black, 40, 4 + (n + 8) * dy);
+            g.DrawString(LSL.ToString(), font3, Brushes.Black, 40, 4 + (n + 8) * dy);
             if ((USL != 0) && (LSL != 0))
             {
                 double Cp_ = SPC_Table_Data.CalcCp(n, X, LSL, USL);
@@ -234,9 +234,9 @@ namespace ASPNet_Drawing.Table
             SolidBrush LSL_USL_BackColor = new SolidBrush(Color.GreenYellow);
             g.FillRectangle(LSL_USL_BackColor, 10, 4 + (n + 7) * dy, 65, 34);
             g.DrawString("USL=", font2, Brushes.Black, 10, 4 + (n + 7) * dy);
-            g.DrawString(USL.ToString().TrimEnd('0'), font3, Brushes.Black, 40, 4 + (n + 7) * dy);
+            g.DrawString(USL.ToString(), font3, Brushes.Black, 40, 4 + (n + 7) * dy);
             g.DrawString("LSL=", font2, Brushes.Black, 10, 4 + (n + 8) * dy);
-            g.DrawString(LSL.ToString().TrimEnd('0'), font3, Brushes.Black, 40, 4 + (n + 8) * dy);
+            g.DrawString(LSL.ToString(), font3, Brushes.Black, 40, 4 + (n + 8) * dy);
             if ((USL != 0) && (LSL != 0))
             {
                 double Cp_ = SPC_Table_Data.CalcCp(n, X, LSL, USL);
