@@ -1114,8 +1114,8 @@ namespace ASPNet_Drawing
 					if(i>0)
 					{
 						iSrcLocX += (int)((float)m_arrLegendTextWidth[i-1]) + m_sLegendTextSpacing;
+						iSrcLocX += (m_sLegendWidth  + m_sLegendTextSpacing);
 					}
-					iSrcLocX += (i*(m_sLegendWidth  + m_sLegendTextSpacing));
 
 					tempLoc.Y = (float)(m_LegendRectangle.Y + 2);
 					tempLoc.X = (float)iSrcLocX;
