@@ -275,7 +275,7 @@ namespace ASPNet_Drawing
 						DrawBar(m_obGraphics, (int)oBarTopPoint.X, (int)oBarTopPoint.Y, (float)dBarWidth, (float)dBarHeight, 0, oBarColor);
 
 						//Draw marker
-						DrawChartTicker(m_obGraphics, oBarTopPoint.X, oBarTopPoint.Y, dBarWidth, dBarHeight, 3, m_LegendsList[listIndex], 
+						DrawChartTicker(m_obGraphics, oBarTopPoint.X, oBarTopPoint.Y, dBarWidth, dBarHeight, 3, (m_LegendsList != null) ? m_LegendsList[listIndex] : null, 
 							m_TickerTextDirection, GraphAlignment, m_TickColor);
 					}
 					oBarBrush.Dispose();
