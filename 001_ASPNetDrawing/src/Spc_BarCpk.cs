@@ -308,7 +308,7 @@ namespace ASPNet_Drawing
 						double tickSpacing = double.Parse(m_iYTickSpacingRight.ToString()) ;
 						NumberFormatInfo myNfi = new CultureInfo( "en-US", false ).NumberFormat;
 						myNfi.NumberDecimalDigits = m_YAxisLabelNumDigitRight;						  		
-						strYAxis = (m_iMinYVal + ((double)(i*tickSpacing))).ToString("N", myNfi);						
+						strYAxis = (m_iMinYValRight + ((double)(i*tickSpacing))).ToString("N", myNfi);						
 						szText = m_obGraphics.MeasureString(strYAxis, m_YAxisLabelFont);
 						pFrom.X = pFrom.X + 2 ;
 						pFrom.Y = pFrom.Y - m_YAxisLabelFont.Height;
