@@ -444,8 +444,8 @@ namespace ASPNet_Drawing
 			node["Spc_Pie_mode"].InnerText=this.m_Spc_Pie_mode.Trim();
 			node["Spc_Pie_mode_range"].InnerText=this.m_Spc_Pie_mode_range.Trim();
 			node["Spc_Pie_bgcolor"].InnerText=this.m_Spc_Pie_bgcolor.Trim();
-			node["Spc_Pie_ftcolor1"].InnerText=this.m_Spc_Pie_ftcolor1.Trim();
-			node["Spc_Pie_ftcolor2"].InnerText=this.m_Spc_Pie_ftcolor2.Trim();
+			node["Spc_Pie_ftcolor1"].InnerText=(this.m_Spc_Pie_ftcolor1 ?? string.Empty).Trim();
+			node["Spc_Pie_ftcolor2"].InnerText=(this.m_Spc_Pie_ftcolor2 ?? string.Empty).Trim();
 			node["Spc_Pie_gradientfactor"].InnerText=this.m_Spc_Pie_gradientfactor.Trim();
 			node["Spc_Pie_hatchcolor"].InnerText=this.m_Spc_Pie_hatchcolor.Trim();
 			node["Spc_Pie_HasBorder"].InnerText=this.m_Spc_Pie_HasBorder.Trim();
