@@ -28,14 +28,14 @@ namespace SPC.Tests.ASPNet_Drawing
 		public void XR_table_on_a_graphics_and_Cpk_table_bitmap_show_the_statistics()
 		{
 			// 4 subgroups of 3; the third (10.5, 10.3, 10.1): sum 30.9, mean 10.3, range 0.4.
-			// X-bar-bar 10.25, R-bar 0.325; the table takes the X-bar limits 10.25 +- 1.023*0.325 = 10.58 / 9.92 as USL/LSL:
+			// X-bar-bar 10.25, R-bar 0.325; with LSL 9.92 and USL 10.58:
 			// Cp = 0.66 / (6 * 0.325/1.693) = 0.573; overall s = sqrt(0.27/11) = 0.15667, Pp = 0.66 / (6s) = 0.702
 			double[] X = { 10.1, 10.3, 10.2, 10.4, 10.0, 10.2, 10.5, 10.3, 10.1, 10.2, 10.2, 10.5 };
 			using (Bitmap obXR = new Bitmap(1000, 400 + 13 * 15 + 5))
 			using (Graphics g = Graphics.FromImage(obXR))
 			{
 				g.Clear(Color.White);
-				SPC_DrawTable_2010.Spc_Table_XR(X, 3, 0, 0, g);
+				SPC_DrawTable_2010.Spc_Table_XR(X, 3, 9.92, 10.58, g);
 				int x = 2 + 3 * (990 / 5) + 5;   // column of subgroup 3, left margin 5, table from y 400
 				AssertShows(obXR, "30.9", 7, x, 400 + 4 + 4 * 15, 190);
 				AssertShows(obXR, "10.3", 7, x, 400 + 4 + 5 * 15, 190);

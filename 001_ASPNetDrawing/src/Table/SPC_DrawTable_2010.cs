@@ -35,12 +35,6 @@ namespace ASPNet_Drawing.Table
         //XR图统计汇总表
         public static void Spc_Table_XR(double[] X, int n, double LSL, double USL, Graphics g)
         {
-            //取出控制限
-
-            CSpc_Data_XR spcdata = Spc_Data.XR(X, n);
-            USL = System.Convert.ToDouble(spcdata.UCL_X.ToString("F2"));
-            LSL = System.Convert.ToDouble(spcdata.LCL_X.ToString("F2"));
-
             int left = 5;
             int UP = 400;
             //计算取样组数
@@ -202,10 +196,6 @@ namespace ASPNet_Drawing.Table
         //XS图统计汇总表
         public static void Spc_Table_XS(double[] X, int n, double LSL, double USL, Graphics g)
         {
-            //取出控制限
-            CSpc_Data_XS spcdata = Spc_Data.XS(X, n);
-            USL = System.Convert.ToDouble(spcdata.UCL_X.ToString("F2"));
-            LSL = System.Convert.ToDouble(spcdata.LCL_X.ToString("F2"));
             int left = 5;
             int UP = 400;
 			//计算取样组数
