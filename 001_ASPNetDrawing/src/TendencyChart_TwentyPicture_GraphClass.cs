@@ -466,6 +466,8 @@ namespace ASPNet_Drawing
 		protected override void SetYTickSpacing()
 		{
 			double dbIntervalCount = (m_dMaxYValue - m_dMinYValue) / 8;
+			if(dbIntervalCount <= 0)
+				dbIntervalCount = (m_dMaxYValue != 0) ? Math.Abs(m_dMaxYValue) / 8 : 1;
 			m_iYTickSpacing = GetYTickSpacing(dbIntervalCount);
 		}
 
