@@ -219,8 +219,8 @@ namespace ASPNet_Drawing
             Spc_XS_SettingNode["Spc_XS_mode_range"].InnerText = m_Spc_XS_mode_range.Trim();
 
             Spc_XS_SettingNode["Spc_XS_bgcolor"].InnerText = m_Spc_XS_bgcolor.Trim();
-            Spc_XS_SettingNode["Spc_XS_ftcolor1"].InnerText = m_Spc_XS_ftcolor1.Trim();
-            Spc_XS_SettingNode["Spc_XS_ftcolor2"].InnerText = m_Spc_XS_ftcolor2.Trim();
+            Spc_XS_SettingNode["Spc_XS_ftcolor1"].InnerText = (m_Spc_XS_ftcolor1 ?? string.Empty).Trim();
+            Spc_XS_SettingNode["Spc_XS_ftcolor2"].InnerText = (m_Spc_XS_ftcolor2 ?? string.Empty).Trim();
             Spc_XS_SettingNode["Spc_XS_gradientfactor"].InnerText = m_Spc_XS_gradientfactor.Trim();
             Spc_XS_SettingNode["Spc_XS_hatchcolor"].InnerText = m_Spc_XS_hatchcolor.Trim();
 
