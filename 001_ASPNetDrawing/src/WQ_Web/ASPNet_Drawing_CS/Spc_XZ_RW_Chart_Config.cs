@@ -195,8 +195,8 @@ namespace ASPNet_Drawing
             Spc_XZ_SettingNode["Spc_XZ_mode_range"].InnerText = m_Spc_XZ_mode_range.Trim();
 
             Spc_XZ_SettingNode["Spc_XZ_bgcolor"].InnerText = m_Spc_XZ_bgcolor.Trim();
-            Spc_XZ_SettingNode["Spc_XZ_ftcolor1"].InnerText = m_Spc_XZ_ftcolor1.Trim();
-            Spc_XZ_SettingNode["Spc_XZ_ftcolor2"].InnerText = m_Spc_XZ_ftcolor2.Trim();
+            Spc_XZ_SettingNode["Spc_XZ_ftcolor1"].InnerText = (m_Spc_XZ_ftcolor1 ?? string.Empty).Trim();
+            Spc_XZ_SettingNode["Spc_XZ_ftcolor2"].InnerText = (m_Spc_XZ_ftcolor2 ?? string.Empty).Trim();
             Spc_XZ_SettingNode["Spc_XZ_gradientfactor"].InnerText = m_Spc_XZ_gradientfactor.Trim();
             Spc_XZ_SettingNode["Spc_XZ_hatchcolor"].InnerText = m_Spc_XZ_hatchcolor.Trim();
 
