@@ -1052,9 +1052,9 @@ namespace ASPNet_Drawing
                         if (i>0)
                         {
                             iLeft = iLeft + (int)((float)(this.m_arrLegendTextWidth[i-1])) + this.m_sLegendTextSpacing;
-                        }
 
-                        iLeft = iLeft + i*(this.m_sLegendWidth+this.m_sLegendTextSpacing);
+                            iLeft = iLeft + (this.m_sLegendWidth+this.m_sLegendTextSpacing);
+                        }
 
                         ptCenter.Y = iTop;
                         ptCenter.X = iLeft;
