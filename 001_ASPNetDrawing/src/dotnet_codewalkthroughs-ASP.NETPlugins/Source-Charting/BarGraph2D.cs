@@ -101,7 +101,7 @@ namespace ASPNet_Drawing
 							, iHeight
 							, iWidth
 							, 3
-							, (string) m_LegendsList[i]
+							, this.m_LegendsList != null ? (string) m_LegendsList[i] : null
 						, m_TickerTextDirection
 						, this.GraphAlignment
 						, this.m_TickColor);
@@ -207,7 +207,8 @@ namespace ASPNet_Drawing
 						else
 							DrawChartTicker(m_obGraphics, ptPolys[0].X, ptPolys[0].Y, iWidth, iHeight, 3, null, m_TickerTextDirection, this.GraphAlignment, this.m_TickColor);
 					}
-					obFaceBrush.Dispose();
+					if(obFaceBrush != null)
+						obFaceBrush.Dispose();
 				}
 			}
 			catch(Exception ex)
