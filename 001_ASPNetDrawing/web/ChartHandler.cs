@@ -45,6 +45,7 @@ namespace ASPNet_Drawing
                 return;
             }
             context.Response.ContentType = "image/png";
+            using (bitmap)
             using (MemoryStream stream = new MemoryStream())
             {
                 bitmap.Save(stream, ImageFormat.Png);
