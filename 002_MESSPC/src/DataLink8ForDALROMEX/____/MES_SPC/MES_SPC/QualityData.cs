@@ -1203,6 +1203,8 @@ namespace MES_SPC
             para[10].Direction = ParameterDirection.Output;
             string errInfo;
             SQLCommon.ExecuteStoredProcedure(proc, ApplicationConfiguration.ERP_ConnectionString, ref para, out dt, out errInfo);
+            PageCount = Convert.ToInt32(para[9].Value);
+            ItemCount = Convert.ToInt32(para[10].Value);
         }
         //获取质量数据的订单号
         public static void GetQualityData_orderNumber(string startTime, string endTime, int isOK, out DataTable dt)
