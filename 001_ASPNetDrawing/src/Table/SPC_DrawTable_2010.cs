@@ -140,9 +140,9 @@ namespace ASPNet_Drawing.Table
             SolidBrush drwaSolidBrush = new SolidBrush(Color.GreenYellow);
 
             g.DrawString("USL=", Myfont1, Brushes.Black, 10 + left, 4 + (n + 7) * line_width + UP);
-            g.DrawString(USL.ToString().TrimEnd('0'), Myfont2, Brushes.Black, 40 + left, 4 + (n + 7) * line_width + UP);
+            g.DrawString(USL.ToString(), Myfont2, Brushes.Black, 40 + left, 4 + (n + 7) * line_width + UP);
             g.DrawString("LSL=", Myfont1, Brushes.Black, 10 + left, 4 + (n + 8) * line_width + UP);
-            g.DrawString(LSL.ToString().TrimEnd('0'), Myfont2, Brushes.Black, 40 + left, 4 + (n + 8) * line_width + UP);
+            g.DrawString(LSL.ToString(), Myfont2, Brushes.Black, 40 + left, 4 + (n + 8) * line_width + UP);
 
 
             if (USL != 0 && LSL != 0)
@@ -303,9 +303,9 @@ namespace ASPNet_Drawing.Table
             SolidBrush drwaSolidBrush = new SolidBrush(Color.GreenYellow);
 
             g.DrawString("USL=", Myfont1, Brushes.Black, 10 + left, 4 + (n + 7) * line_width + UP);
-            g.DrawString(USL.ToString().TrimEnd('0'), Myfont2, Brushes.Black, 40 + left, 4 + (n + 7) * line_width + UP);
+            g.DrawString(USL.ToString(), Myfont2, Brushes.Black, 40 + left, 4 + (n + 7) * line_width + UP);
             g.DrawString("LSL=", Myfont1, Brushes.Black, 10 + left, 4 + (n + 8) * line_width + UP);
-            g.DrawString(LSL.ToString().TrimEnd('0'), Myfont2, Brushes.Black, 40 + left, 4 + (n + 8) * line_width + UP);
+            g.DrawString(LSL.ToString(), Myfont2, Brushes.Black, 40 + left, 4 + (n + 8) * line_width + UP);
 
 
             if (USL != 0 && LSL != 0)
