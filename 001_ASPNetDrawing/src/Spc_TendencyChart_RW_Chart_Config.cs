@@ -364,8 +364,8 @@ namespace ASPNet_Drawing
             objNodeSource["Spc_TendencyChart_One_mode_range"].InnerText = m_Spc_TendencyChart_One_mode_range.Trim();
 
             objNodeSource["Spc_TendencyChart_One_bgcolor"].InnerText = m_Spc_TendencyChart_One_bgcolor.Trim();
-            objNodeSource["Spc_TendencyChart_One_ftcolor1"].InnerText = m_Spc_TendencyChart_One_ftcolor1.Trim();
-            objNodeSource["Spc_TendencyChart_One_ftcolor2"].InnerText = m_Spc_TendencyChart_One_ftcolor2.Trim();
+            objNodeSource["Spc_TendencyChart_One_ftcolor1"].InnerText = (m_Spc_TendencyChart_One_ftcolor1 ?? string.Empty).Trim();
+            objNodeSource["Spc_TendencyChart_One_ftcolor2"].InnerText = (m_Spc_TendencyChart_One_ftcolor2 ?? string.Empty).Trim();
             objNodeSource["Spc_TendencyChart_One_gradientfactor"].InnerText = m_Spc_TendencyChart_One_gradientfactor.Trim();
             objNodeSource["Spc_TendencyChart_One_hatchcolor"].InnerText = m_Spc_TendencyChart_One_hatchcolor.Trim();
 
