@@ -649,9 +649,8 @@ namespace ASPNet_Drawing
 					if(i > 0)
 					{
 						nXPos += (int)(float)m_arrLegendTextWidth[i - 1] + m_sLegendTextSpacing;
+						nXPos += (m_sLegendWidth + m_sLegendTextSpacing);
 					}
-
-					nXPos += i*(m_sLegendWidth + m_sLegendTextSpacing);
 
 					point.Y = nYPos;
 					point.X = nXPos;

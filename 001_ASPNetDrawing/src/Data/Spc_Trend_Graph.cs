@@ -528,8 +528,8 @@ namespace ASPNet_Drawing
 					if (index > 0)
 					{
 						iLegendXS += (int)(float)m_arrLegendTextWidth[index - 1] + m_sLegendTextSpacing;
+						iLegendXS += (m_sLegendWidth + m_sLegendTextSpacing);
 					}
-					iLegendXS += (index * (m_sLegendWidth + m_sLegendTextSpacing));
 					drawPoint.Y = iLegendYS;
 					drawPoint.X = iLegendXS;
 					drawPoint.X += m_sLegendTextSpacing + m_sLegendWidth;

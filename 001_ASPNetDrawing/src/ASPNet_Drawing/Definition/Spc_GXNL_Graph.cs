@@ -718,8 +718,8 @@ namespace ASPNet_Drawing
                     if (i > 0)
                     {
                         X += ((int)((float)(this.m_arrLegendTextWidth[i - 1])) + (int)m_sLegendTextSpacing);
+                        X = X + (this.m_sLegendWidth + m_sLegendTextSpacing);
                     }
-                    X = X + i * (this.m_sLegendWidth + m_sLegendTextSpacing);
                     pt.Y = Y;
                     pt.X = X;
                     pt.X += m_sLegendTextSpacing + this.m_sLegendWidth;

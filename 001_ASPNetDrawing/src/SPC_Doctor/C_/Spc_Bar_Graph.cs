@@ -866,8 +866,8 @@ namespace ASPNet_Drawing {
         for(short counter = 0; counter < m_sLegendCount; counter++) {
           if(counter > 0) {
             ptLegend_X += (int)(float)m_arrLegendTextWidth[counter - 1] + m_sLegendTextSpacing;
+            ptLegend_X += (m_sLegendWidth + m_sLegendTextSpacing);
           }
-          ptLegend_X += (counter * (m_sLegendWidth + m_sLegendTextSpacing));
           ptLegend.Y = ptLegend_Y;
           ptLegend.X = ptLegend_X;
           DrawBar(m_obGraphics,
