@@ -427,6 +427,7 @@ namespace ASPNet_Drawing
 		{
 			double d_value;
 			d_value = (m_dMaxYValue- m_dMinYValue) /2;
+			if (d_value == 0) d_value = 1;
 			m_iYTickSpacing = (float)GetYTickSpacing(d_value);
 		}
 

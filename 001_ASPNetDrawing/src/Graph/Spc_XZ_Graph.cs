@@ -554,6 +554,7 @@ namespace ASPNet_Drawing
         protected override void SetYTickSpacing()
         {
             double d_interval=(this.m_dMaxYValue-this.m_dMinYValue)/8;
+            if(d_interval==0) d_interval=1;
             this.m_iYTickSpacing=GetYTickSpacing(d_interval);
         }
         protected override float GetYTickSpacing(double d_value)

@@ -542,6 +542,7 @@ namespace ASPNet_Drawing
         protected override void SetYTickSpacing()
         {
             double r_m = ((this.m_dMaxYValue - this.m_dMinYValue) / 8);
+            if (r_m == 0) r_m = 1;
             this.m_iYTickSpacing = this.GetYTickSpacing(r_m);
         }
 

@@ -574,6 +574,7 @@ AddGroupTitleToCollection(   title, shape, size, ucl, cl, lcl   );
         {
             
             double  increment = (m_dMaxYValue - m_dMinYValue) / 8.0;
+            if (increment == 0) increment = 1;
             
             m_iYTickSpacing = GetYTickSpacing(increment);
         }

@@ -480,6 +480,7 @@ namespace ASPNet_Drawing
         protected override void SetYTickSpacing()
         {
             double dValue = (m_dMaxYValue-m_dMinYValue)/8;
+            if (dValue == 0) dValue = 1;
             m_iYTickSpacing = GetYTickSpacing(dValue);
         }
 
