@@ -46,7 +46,10 @@ namespace ASPNet_Drawing
 			try
 			{
 				point = new PointF();
-				alGraphData = (ArrayList) m_obIslandList[0];
+				double dGroupOffset = 0;
+				for ( int j = 0; j < m_obIslandList.Count; j++ )
+				{
+				alGraphData = (ArrayList) m_obIslandList[j];
 				if ( null == alGraphData || alGraphData.Count == 0 )
 				{
 					Trace.WriteLine( "There is no data list present in the array." );
@@ -55,7 +58,7 @@ namespace ASPNet_Drawing
 
 				iDataCount = alGraphData.Count;
 
-				if ( !CalculateBarWidth(iDataCount) )
+				if ( !CalculateBarWidth(iDataCount, m_obIslandList.Count) )
 				{
 					Trace.WriteLine( "Failed to calculate bar width" );
 					return false;
@@ -86,7 +89,7 @@ namespace ASPNet_Drawing
 					oGraphDataObject = (GraphDataObject) alGraphData[i];
 					if ( null != oGraphDataObject )
 					{
-						point.Y = (float)( m_ChartAxis.Origin.Y - (i + 1) * m_dEqualBarWidth + dWidthSpacing );
+						point.Y = (float)( m_ChartAxis.Origin.Y - dGroupOffset - (i + 1) * m_dEqualBarWidth + dWidthSpacing );
 						dBarWidth = m_dDrawBarWidth;
 						dBarLength = oGraphDataObject.Y * m_dBarHeightScale;
 
@@ -95,6 +98,8 @@ namespace ASPNet_Drawing
 					}
 
 					solidBrush.Dispose();
+				}
+				dGroupOffset += iDataCount * m_dEqualBarWidth + m_sGroupBarSpacing;
 				}
 			}
 			catch ( Exception ex )
