@@ -228,6 +228,7 @@ namespace ASPNet_Drawing
                 for ( int iPoint = 0; iPoint < iTotalData - 1; iPoint++ )
                 {
 
+                    if (obLineColor != null) obLineColor.Dispose();
                     obLineColor = new Pen( new SolidBrush( m_Spc_NP_DataLine_Color ), m_Spc_NP_LineWidth );
 
                     GraphDataObject obGraphItem_1 = (GraphDataObject)GraphDataObjectList[iPoint];

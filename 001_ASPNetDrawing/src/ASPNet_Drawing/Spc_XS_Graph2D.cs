@@ -207,6 +207,7 @@ namespace ASPNet_Drawing
 		for(int i = 0;i < iCount - 1; i++)
 		 {
 
+		     if (obPen != null) obPen.Dispose();
 		     obPen = new Pen(new SolidBrush(m_Spc_XS_DataLine_Color),m_Spc_XS_LineWidth);
 		     GraphDataObject hotSpotData1 = (GraphDataObject)islandInList[i];
 		     GraphDataObject hotSpotData2 = (GraphDataObject)islandInList[i+1];

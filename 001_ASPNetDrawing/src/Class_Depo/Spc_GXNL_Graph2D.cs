@@ -217,6 +217,7 @@ namespace ASPNet_Drawing
                     GraphDataObject dataObject1 = (GraphDataObject)arlArrayOfData[0][k];
 
                     dataColor = m_Spc_GXNL_Curve_Color;
+                    if (dataPen != null) dataPen.Dispose();
                     dataPen = new Pen((Brush)new SolidBrush(dataColor), (float)m_Spc_GXNL_LineWidth);
 
                     if (dataObject1 != null)
@@ -249,6 +250,7 @@ namespace ASPNet_Drawing
                         {
                             dataColor = m_Spc_GXNL_CL_Color;
                         }
+                        if (dataPen != null) dataPen.Dispose();
                         dataPen = new Pen((Brush)new SolidBrush(dataColor), (float)m_Spc_GXNL_LineWidth);
 
                         pfOldPoint.X = this.m_ChartAxis.Origin.X + (float)((dataObject1.X - this.MinXValue) * this.m_fXScale);

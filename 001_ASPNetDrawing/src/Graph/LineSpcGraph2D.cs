@@ -59,6 +59,7 @@ namespace ASPNet_Drawing
                 for (int j = 0; j < iCount - 1; j++)
                 {
                     Color c = (Color)m_arrColors[j];
+                    if (obPen != null) obPen.Dispose();
                     obPen = new Pen(new SolidBrush(c));
                     GraphDataObject objData = (GraphDataObject)alObjData[j];
                     GraphDataObject objDataNext = (GraphDataObject)alObjData[j + 1];

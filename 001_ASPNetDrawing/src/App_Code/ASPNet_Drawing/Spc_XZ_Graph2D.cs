@@ -80,6 +80,7 @@ namespace ASPNet_Drawing
             for( int i=0; i<iListSize; i++ )
             {
                 System.Drawing.Color color =  (System.Drawing.Color)m_arrColors[i];
+                if (obPen != null) obPen.Dispose();
                 obPen = new Pen(new SolidBrush(m_Spc_XZ_DataLine_Color), (float)m_Spc_XZ_LineWidth);
                 obData = (GraphDataObject)obList[i];
                 if(obData != null)

@@ -272,6 +272,7 @@ namespace ASPNet_Drawing
                     }
                     for (int i = 0; i < iDataCount - 1; i++)
                     {
+                        if (PenDataLine != null) PenDataLine.Dispose();
                         PenDataLine = new Pen(new SolidBrush(m_Spc_XR_DataLine_Color), m_Spc_XR_LineWidth);
                         GraphDataObject g1 = (GraphDataObject)(obGraphList[i]);
                         GraphDataObject g2 = (GraphDataObject)(obGraphList[i + 1]);

@@ -205,6 +205,7 @@ namespace ASPNet_Drawing
                 //Loop to draw all the lines
                 for (int iCtr = 0; iCtr < iDataCount - 1; ++iCtr)
                 {
+                    if (dataLinePen != null) dataLinePen.Dispose();
                     dataLinePen = new Pen(new SolidBrush(m_Spc_TendencyChart_Twenty_DataLine_Color),m_Spc_TendencyChart_Twenty_LineWidth);
                   
                     GraphDataObject startDataObject = (GraphDataObject)alDataList[iCtr];            //Get the first point in the data set to graph

@@ -211,6 +211,7 @@ namespace ASPNet_Drawing
                 for (int i = 0; i < iNumDataPoints - 1; i++)
                 {
 
+                    if (penData != null) penData.Dispose();
                     penData = new Pen(new SolidBrush(m_Spc_TendencyChart_One_DataLine_Color), m_Spc_TendencyChart_One_LineWidth);
 
                     GraphDataObject objPlot1 = (GraphDataObject)obPointList[i];
