@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.Xml;
 using ASPNet_Drawing;
 using Xunit;
 
@@ -89,6 +91,22 @@ namespace SPC.Tests.ASPNet_Drawing
             Assert.True(Is(Color.Red, bitmap, 327, 200));    // G2 A = 3: top 195
             Assert.True(Is(Color.Blue, bitmap, 433, 150));   // G2 B = 4: top 144
             Assert.False(Is(Color.Blue, bitmap, 433, 100));
+
+            // set vertical by a caller, each island is a group of bars of its own, one group above the other
+            foreach (BarGroupGraph graph in new BarGroupGraph[] { new BarGroupGraph2D(), new BarGroupGraph3D() })
+            {
+                graph.LoadAndSetGraph();
+                graph.GraphAlignment = Alignment.Vertical;
+                XmlDocument data = new XmlDocument();
+                data.LoadXml("<chart>" + g1 + g2 + "</chart>");
+                graph.SetGraphData(data);
+                Assert.True(graph.DrawGraph(ImageFormat.Png));
+                int redBars = 0;
+                for (int y = 1; y < graph.m_obBitmap.Height; y++)
+                    if (Is(Color.Red, graph.m_obBitmap, 70, y) && !Is(Color.Red, graph.m_obBitmap, 70, y - 1))
+                        redBars++;
+                Assert.Equal(2, redBars);
+            }
 
             // BarGraph2D draws the first island only: bars 217 apart, 184 wide
             bitmap = Draw("BarGraph2D", g1, g2);

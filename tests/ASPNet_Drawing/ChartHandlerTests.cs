@@ -221,6 +221,24 @@ namespace SPC.Tests.ASPNet_Drawing
             {
                 Pixels chart = Draw("chart=" + picture + "&x=" + X);
                 Assert.Equal(25, chart.Dots(Red, 0, chart.Height).Count);
+
+                // equal values: the axis is scaled around them, so the dots stand in the plot, not on the X axis
+                chart = Draw("chart=" + picture + "&x=10,10,10,10,10,10,10,10");
+                List<Point> dots = chart.Dots(Red, 0, chart.Height);
+                Assert.Equal(8, dots.Count);
+                Assert.All(dots, dot => Assert.InRange(dot.Y, chart.Height / 4, chart.Height * 3 / 4));
+            }
+
+            // the limits that the data island carries are drawn at their values
+            string island = "<chartdatalist><chartdataisland title=\"均值控制图\" shape=\"1\" size=\"4\" ucl=\"10.5\" cl=\"10.05\" lcl=\"9.6\">";
+            string[] values = X.Split(',');
+            for (int i = 0; i < 15; i++)
+                island += "<chartdata><x legend=\"" + (i + 1) + "\" visible=\"1\">" + (i + 1) + "</x><y>" + values[i] + "</y><color>Blue</color></chartdata>";
+            island += "</chartdataisland></chartdatalist>";
+            foreach (string graph in new string[] { "TendencyChart_OnePicture_Graph2D", "TendencyChart_TwentyPicture_Graph2D" })
+            {
+                Pixels chart = new Pixels(ChartHandler.DrawGraph(graph, island));
+                AssertLimits(chart, 0, chart.Height, 10.5, 10.05, 9.6);
             }
         }
 

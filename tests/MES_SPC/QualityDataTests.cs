@@ -22,6 +22,11 @@ namespace SPC.Tests.MES_SPC
             Assert.Equal(7, pageCount);
             Assert.Equal(7, itemCount);
 
+            // the trend query's page and item counts come back from its output parameters (the stand-in's row count)
+            QualityData.GetQualityDataEveryOpNameDataListTable_Trend("2026-01-01", "2026-01-31", true, "YC6", false, "", true, "OP10", false, "", true, "缸径", 1, 1, 50, out pageCount, out itemCount, out dt);
+            Assert.Equal(9, pageCount);
+            Assert.Equal(9, itemCount);
+
             Assert.True(QualityData.DeleteTagValue("42"));
 
             QualityData.SelectScraptDataReport(true, "E1", false, "", false, "", false, "", "2026-01-01", "2026-01-31 18:00", out dt);
