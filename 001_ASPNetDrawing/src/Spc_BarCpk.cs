@@ -308,7 +308,7 @@ namespace ASPNet_Drawing
 						double tickSpacing = double.Parse(m_iYTickSpacingRight.ToString()) ;
 						NumberFormatInfo myNfi = new CultureInfo( "en-US", false ).NumberFormat;
 						myNfi.NumberDecimalDigits = m_YAxisLabelNumDigitRight;						  		
-						strYAxis = (m_iMinYVal + ((double)(i*tickSpacing))).ToString("N", myNfi);						
+						strYAxis = (m_iMinYValRight + ((double)(i*tickSpacing))).ToString("N", myNfi);						
 						szText = m_obGraphics.MeasureString(strYAxis, m_YAxisLabelFont);
 						pFrom.X = pFrom.X + 2 ;
 						pFrom.Y = pFrom.Y - m_YAxisLabelFont.Height;
@@ -649,9 +649,8 @@ namespace ASPNet_Drawing
 					if(i > 0)
 					{
 						nXPos += (int)(float)m_arrLegendTextWidth[i - 1] + m_sLegendTextSpacing;
+						nXPos += (m_sLegendWidth + m_sLegendTextSpacing);
 					}
-
-					nXPos += i*(m_sLegendWidth + m_sLegendTextSpacing);
 
 					point.Y = nYPos;
 					point.X = nXPos;

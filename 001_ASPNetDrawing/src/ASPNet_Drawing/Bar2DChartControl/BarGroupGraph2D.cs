@@ -46,7 +46,10 @@ namespace ASPNet_Drawing
 			try
 			{
 				point = new PointF();
-				alGraphData = (ArrayList) m_obIslandList[0];
+				double dGroupOffset = 0;
+				for ( int j = 0; j < m_obIslandList.Count; j++ )
+				{
+				alGraphData = (ArrayList) m_obIslandList[j];
 				if ( null == alGraphData || alGraphData.Count == 0 )
 				{
 					Trace.WriteLine( "There is no data list present in the array." );
@@ -55,7 +58,7 @@ namespace ASPNet_Drawing
 
 				iDataCount = alGraphData.Count;
 
-				if ( !CalculateBarWidth(iDataCount) )
+				if ( !CalculateBarWidth(iDataCount, m_obIslandList.Count) )
 				{
 					Trace.WriteLine( "Failed to calculate bar width" );
 					return false;
@@ -86,7 +89,7 @@ namespace ASPNet_Drawing
 					oGraphDataObject = (GraphDataObject) alGraphData[i];
 					if ( null != oGraphDataObject )
 					{
-						point.Y = (float)( m_ChartAxis.Origin.Y - (i + 1) * m_dEqualBarWidth + dWidthSpacing );
+						point.Y = (float)( m_ChartAxis.Origin.Y - dGroupOffset - (i + 1) * m_dEqualBarWidth + dWidthSpacing );
 						dBarWidth = m_dDrawBarWidth;
 						dBarLength = oGraphDataObject.Y * m_dBarHeightScale;
 
@@ -95,6 +98,8 @@ namespace ASPNet_Drawing
 					}
 
 					solidBrush.Dispose();
+				}
+				dGroupOffset += iDataCount * m_dEqualBarWidth + m_sGroupBarSpacing;
 				}
 			}
 			catch ( Exception ex )
@@ -195,7 +200,10 @@ namespace ASPNet_Drawing
 							DrawChartTicker( m_obGraphics, points[0].X, points[0].Y, iDataWidth, iDataHeight, 3, null, m_TickerTextDirection, GraphAlignment, m_TickColor );
 						}
 
-						brush.Dispose();
+						if ( null != brush )
+						{
+							brush.Dispose();
+						}
 					}
 					// Update lef offset for next group of bars.
 					iDataBarTotalWidth =  ((int) points[0].X) + m_sGroupBarSpacing + (int)m_dEqualBarWidth;
