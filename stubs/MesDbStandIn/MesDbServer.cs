@@ -80,6 +80,10 @@ namespace MesDbStandIn
             catch (ObjectDisposedException)
             {
             }
+            catch (InvalidOperationException)
+            {
+                // stopped between two accepts
+            }
         }
 
         private void Serve(TcpClient client)
