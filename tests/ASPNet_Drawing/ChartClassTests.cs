@@ -51,14 +51,18 @@ namespace SPC.Tests.ASPNet_Drawing
         [Fact]
         public void BarGraph3D_front_faces_rise_to_their_values()
         {
-            Bitmap bitmap = Draw("BarGraph3D", Island("t", Point("A", 1, 2, "Red"), Point("B", 2, 6, "Blue"), Point("C", 3, 4, "Lime")));
+            string island = Island("t", Point("A", 1, 2, "Red"), Point("B", 2, 6, "Blue"), Point("C", 3, 4, "Lime"));
 
-            // Y 0..6 over 310 px; bars 434/3 = 144.67 apart, faces 122 wide from x 60, 204, 349; tops at 350 - (int)(y * 51.67).
-            Assert.True(Is(Color.Red, bitmap, 121, 300));    // A = 2: top 247
-            Assert.False(Is(Color.Red, bitmap, 121, 235));
-            Assert.True(Is(Color.Blue, bitmap, 265, 50));    // B = 6: top 40
-            Assert.True(Is(Color.Lime, bitmap, 410, 160));   // C = 4: top 144
-            Assert.False(Is(Color.Lime, bitmap, 410, 130));
+            // alone, and before a shorter island: the first island is the one drawn, in its own colours
+            foreach (Bitmap bitmap in new Bitmap[] { Draw("BarGraph3D", island), Draw("BarGraph3D", island, Island("u", Point("X", 1, 1, "Orange"))) })
+            {
+                // Y 0..6 over 310 px; bars 434/3 = 144.67 apart, faces 122 wide from x 60, 204, 349; tops at 350 - (int)(y * 51.67).
+                Assert.True(Is(Color.Red, bitmap, 121, 300));    // A = 2: top 247
+                Assert.False(Is(Color.Red, bitmap, 121, 235));
+                Assert.True(Is(Color.Blue, bitmap, 265, 50));    // B = 6: top 40
+                Assert.True(Is(Color.Lime, bitmap, 410, 160));   // C = 4: top 144
+                Assert.False(Is(Color.Lime, bitmap, 410, 130));
+            }
         }
 
         [Fact]
@@ -74,6 +78,7 @@ namespace SPC.Tests.ASPNet_Drawing
             Assert.False(Is(Color.Lime, bitmap, 265, 55));
             // the grid line of 15 (y 59.4) beside the bar: the axis is scaled to the sum, not to the largest value 7
             Assert.NotEqual(Color.White.ToArgb(), bitmap.GetPixel(100, 59).ToArgb());
+
         }
 
         [Fact]
@@ -114,6 +119,10 @@ namespace SPC.Tests.ASPNet_Drawing
             Assert.False(Is(Color.Red, bitmap, 150, 35));
             Assert.True(Is(Color.Blue, bitmap, 370, 255));   // B = 2: top 247
             Assert.False(Is(Color.Blue, bitmap, 370, 240));
+            // ... in its own colours when the last island is shorter
+            bitmap = Draw("BarGraph2D", g1, g2, Island("G3", Point("A", 1, 1, "Orange")));
+            Assert.True(Is(Color.Red, bitmap, 150, 45));
+            Assert.True(Is(Color.Blue, bitmap, 370, 255));
         }
 
         [Fact]
@@ -145,6 +154,9 @@ namespace SPC.Tests.ASPNet_Drawing
             Assert.True(Is(Color.DarkBlue, area, 236, 200));    // under the edge (1,2)-(2,6), at y 143.8 there
             Assert.False(Is(Color.DarkBlue, area, 236, 130));
             Assert.False(Is(Color.DarkBlue, area, 120, 300));   // left of the first point
+            // the first island is the one drawn
+            area = Draw("AreaGraph", island, Island("u", Point("1", 1, 1, "Red")));
+            Assert.True(Is(Color.DarkBlue, area, 295, 50));
 
             Bitmap spline = Draw("SplineGraph", island);
             Assert.True(Near(Color.GreenYellow, spline, 295, 40));
@@ -159,11 +171,11 @@ namespace SPC.Tests.ASPNet_Drawing
         }
 
         [Fact]
-        public void LineSpcGraph2D_draws_the_last_island_in_its_slots_and_its_limits_across_it()
+        public void LineSpcGraph2D_draws_the_first_island_in_its_slots_and_its_limits_across_it()
         {
-            // the last island is the one drawn, with its own limits
+            // the first island is the one drawn, with its own limits
             string other = "<chartdataisland title=\"o\" shape=\"2\" size=\"3\" ucl=\"30\" cl=\"20\" lcl=\"10\">" + Point("1", 1, 10, "Red") + Point("2", 2, 14, "Red") + "</chartdataisland>";
-            Bitmap bitmap = Draw("LineSpcGraph2D", other, Island("t", Point("1", 1, 11, "Blue"), Point("2", 2, 15, "Blue"), Point("3", 3, 9, "Blue"), Point("4", 4, 13, "Blue")));
+            Bitmap bitmap = Draw("LineSpcGraph2D", Island("t", Point("1", 1, 11, "Blue"), Point("2", 2, 15, "Blue"), Point("3", 3, 9, "Blue"), Point("4", 4, 13, "Blue")), other);
 
             // Y 0..18 (tick 2, 17.22 px a unit); X 0..4 (117.5 px a slot), a point in the middle of its slot:
             // x 118.75, 236.25, 353.75, 471.25; y 160.6, 91.7, 195, 126.1. A dot spans 12.4 px from 2 px above-left of its point.

@@ -158,20 +158,24 @@ namespace SPC.Tests.ASPNet_Drawing
 			table.Rows.Add("裂纹", 60);
 			XmlDataDocument document;
 			Assert.True(new StatisticalFunction(table, 1).SPC_Pie(out document));
-			Bitmap bitmap = ChartHandler.DrawGraph("Spc_Pie_Graph2D", document.OuterXml);
-
-			int[] counts = new int[3];
 			XmlNodeList colors = document.SelectNodes("//chartdata/color");
-			for (int i = 0; i < 3; i++)
+			// alone, and before a second island: the first island is the pie drawn
+			string second = "<chartdataisland title=\"u\" shape=\"3\" size=\"12\"><chartdata><x legend=\"L\" visible=\"1\">1</x><y>100</y><color>Lime</color></chartdata></chartdataisland>";
+			foreach (string xml in new string[] { document.OuterXml, document.OuterXml.Replace("</chartdataisland>", "</chartdataisland>" + second) })
 			{
-				int argb = Color.FromName(colors[i].InnerText).ToArgb();
-				counts[i] = Count(bitmap, c => c.ToArgb() == argb, 0, 0, bitmap.Width, bitmap.Height);
-				// the legend box is not in the top left corner but right of the pie
-				Assert.Equal(0, Count(bitmap, c => c.ToArgb() == argb, 0, 0, 60, 60));
-				Assert.True(Count(bitmap, c => c.ToArgb() == argb, bitmap.Width - 80, 0, bitmap.Width, bitmap.Height) > 50);
+				Bitmap bitmap = ChartHandler.DrawGraph("Spc_Pie_Graph2D", xml);
+				int[] counts = new int[3];
+				for (int i = 0; i < 3; i++)
+				{
+					int argb = Color.FromName(colors[i].InnerText).ToArgb();
+					counts[i] = Count(bitmap, c => c.ToArgb() == argb, 0, 0, bitmap.Width, bitmap.Height);
+					// the legend box is not in the top left corner but right of the pie
+					Assert.Equal(0, Count(bitmap, c => c.ToArgb() == argb, 0, 0, 60, 60));
+					Assert.True(Count(bitmap, c => c.ToArgb() == argb, bitmap.Width - 80, 0, bitmap.Width, bitmap.Height) > 50);
+				}
+				Near(3.0, (double)counts[1] / counts[0], 0.3);
+				Near(2.0, (double)counts[2] / counts[1], 0.2);
 			}
-			Near(3.0, (double)counts[1] / counts[0], 0.3);
-			Near(2.0, (double)counts[2] / counts[1], 0.2);
 		}
 
 		[Fact]

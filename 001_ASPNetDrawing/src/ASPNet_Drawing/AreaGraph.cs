@@ -110,9 +110,9 @@ namespace ASPNet_Drawing
 
 				//Data sets are not overlapable for this type of graph.  Only one DataIsland
 				//Will be processed.
+				m_obIslandList = new ArrayList(m_iNumberOfDataIslands);
 				for(int cycle = 0; cycle < m_iNumberOfDataIslands; cycle++)
 				{
-					m_obIslandList = new ArrayList(m_iNumberOfDataIslands);
 					XmlNode dataIslandNode = m_obDataIslandNodes[cycle];
 					if (dataIslandNode != null)
 					{

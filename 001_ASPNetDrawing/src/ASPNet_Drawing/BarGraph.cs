@@ -95,6 +95,12 @@ namespace ASPNet_Drawing
 				ArrayList xList = new ArrayList();
 				ArrayList yList = new ArrayList();
 
+				// initialize legends collection
+				this.InitializeLegendsCollection();
+
+				// intialize colors collection
+				this.InitializeColorsCollection();
+
 				// iterate through islands list
 				for (int islandCtr = 0; islandCtr < this.m_iNumberOfDataIslands; islandCtr++)
 				{
@@ -108,13 +114,7 @@ namespace ASPNet_Drawing
 						{
 							// get count of data subnodes
 							int iNumberOfSubNodes = this.m_iTotalBarCount = dataNodeList.Count;
-							this.m_sLegendCount = (short)iNumberOfSubNodes;
-
-							// initialize legends collection
-							this.InitializeLegendsCollection();
-
-							// intialize colors collection
-							this.InitializeColorsCollection();
+							if (this.m_obIslandList.Count == 0) this.m_sLegendCount = (short)iNumberOfSubNodes;
 
 							if (iNumberOfSubNodes > 0)
 							{

@@ -46,11 +46,15 @@ namespace ASPNet_Drawing
 					return false;
 				}
 
+				// instantiate the ArrayList
+				m_obIslandList = new ArrayList(m_iNumberOfDataIslands);
+
+				// initialize the colors and legends list
+				this.InitializeLegendsCollection();
+				this.InitializeColorsCollection();
+
 				for(int i=0; i<m_iNumberOfDataIslands; i++)
 				{	
-					// instantiate the ArrayList
-					m_obIslandList = new ArrayList(m_iNumberOfDataIslands);
-				
 					// get the ith island
 					XmlNode islandNode = (XmlNode) m_obDataIslandNodes[i];
 					if(islandNode != null)
@@ -62,12 +66,8 @@ namespace ASPNet_Drawing
 							// get the number of data items
 							int iCount =(int) chartdataNodes.Count;
 
-							// set the count of legends
-							m_sLegendCount = (short)iCount;
-
-							// initialize the colors and legends list for this ith island
-							this.InitializeLegendsCollection();
-							this.InitializeColorsCollection();
+							// set the count of legends to that of the first island, the one drawn
+							if(m_obIslandList.Count == 0) m_sLegendCount = (short)iCount;
 
 							// if there are more than zero data items
 							// go through all data items in this node

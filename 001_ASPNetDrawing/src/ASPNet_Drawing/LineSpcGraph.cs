@@ -79,9 +79,10 @@ namespace ASPNet_Drawing
 				}
 				InitializeGroupTitleCollection();
 
+				m_obIslandList	  = new System.Collections.ArrayList(m_iNumberOfDataIslands);		
+				InitializeColorsCollection();
 				for(int i = 0; i < m_iNumberOfDataIslands; i++)
 				{
-					m_obIslandList	  = new System.Collections.ArrayList(m_iNumberOfDataIslands);		
 					System.Xml.XmlNode nodeDataIsland = m_obDataIslandNodes[i];
 					str = nodeDataIsland.Attributes["title"].InnerText;
 					shape = int.Parse(nodeDataIsland.Attributes["shape"].InnerText);
@@ -97,7 +98,6 @@ namespace ASPNet_Drawing
 						if(xmlnodeList != null)
 						{
 							int iCount = xmlnodeList.Count;
-							InitializeColorsCollection();
 							if(iCount > 0)
 							{
 								System.Collections.ArrayList alObjData = new System.Collections.ArrayList(iCount);

@@ -87,7 +87,7 @@ namespace ASPNet_Drawing
                 float x_end = (float)(objData4.X - XTickSpacing / 2);
 
 
-                GraphGroupDataObject objGroupDataObject = (GraphGroupDataObject)m_GroupTitleList[m_GroupTitleList.Count - 1];
+                GraphGroupDataObject objGroupDataObject = (GraphGroupDataObject)m_GroupTitleList[0];
                 float m_Ucl = objGroupDataObject.Ucl;
                 float m_Cl = objGroupDataObject.Cl;
                 float m_Lcl = objGroupDataObject.Lcl;

@@ -50,9 +50,11 @@ namespace ASPNet_Drawing
 					return false;
 				}
 			
+				m_obIslandList		= new System.Collections.ArrayList(m_iNumberOfDataIslands);		
+				InitializeLegendsCollection();
+				InitializeColorsCollection();
 				for(int i = 0; i < m_iNumberOfDataIslands; i++)
 				{
-					m_obIslandList		= new System.Collections.ArrayList(m_iNumberOfDataIslands);		
 					System.Xml.XmlNode nodeDataIsland = m_obDataIslandNodes[i];
 					if(nodeDataIsland != null)
 					{
@@ -60,9 +62,7 @@ namespace ASPNet_Drawing
 						if(xmlnodeList != null)
 						{
 							int iCount = xmlnodeList.Count;
-							m_sLegendCount	= (short)iCount;
-							InitializeLegendsCollection();
-							InitializeColorsCollection();
+							if(m_obIslandList.Count == 0) m_sLegendCount	= (short)iCount;
 							if(iCount > 0)
 							{
 								System.Collections.ArrayList alObjData =  new System.Collections.ArrayList(iCount);

@@ -61,9 +61,11 @@ namespace ASPNet_Drawing
                 string strLegend = "";
 
 
+                m_obIslandList = new ArrayList(m_iNumberOfDataIslands);
+                InitializeLegendsCollection();
+                InitializeColorsCollection();
                 for (int i = 0; i < m_iNumberOfDataIslands; i++)
                 {
-                    m_obIslandList = new ArrayList(m_iNumberOfDataIslands);
 
                     XmlNode obDataIsland = m_obDataIslandNodes[i];
                     if (obDataIsland != null)
@@ -73,9 +75,7 @@ namespace ASPNet_Drawing
                         {
                             int DataCount = obGraphData.Count;
 
-                            m_sLegendCount = (short)DataCount;
-                            InitializeLegendsCollection();
-                            InitializeColorsCollection();
+                            if (m_obIslandList.Count == 0) m_sLegendCount = (short)DataCount;
 
                             if (DataCount > 0)
                             {
