@@ -79,6 +79,22 @@ namespace SPC.Tests.ASPNet_Drawing
             // the grid line of 15 (y 59.4) beside the bar: the axis is scaled to the sum, not to the largest value 7
             Assert.NotEqual(Color.White.ToArgb(), bitmap.GetPixel(100, 59).ToArgb());
 
+            // set vertical by a caller, 2D and 3D: one bar across the middle, the values side by side on the X axis 0..16
+            // (27.125 px a unit): A 60..141, B 141..331, C 331..467, the bar 143..230 high
+            foreach (BarGraph graph in new BarGraph[] { new StackBarGraph2D(), new StackBarGraph3D() })
+            {
+                graph.LoadAndSetGraph();
+                graph.GraphAlignment = Alignment.Vertical;
+                XmlDocument data = new XmlDocument();
+                data.LoadXml("<chart>" + Island("t", Point("A", 1, 3, "Red"), Point("B", 2, 7, "Blue"), Point("C", 3, 5, "Lime")) + "</chart>");
+                graph.SetGraphData(data);
+                Assert.True(graph.DrawGraph(ImageFormat.Png));
+                Assert.True(Is(Color.Red, graph.m_obBitmap, 100, 190));
+                Assert.True(Is(Color.Blue, graph.m_obBitmap, 235, 190));
+                Assert.True(Is(Color.Lime, graph.m_obBitmap, 400, 190));
+                Assert.False(Is(Color.Lime, graph.m_obBitmap, 485, 190));
+                Assert.False(Is(Color.Lime, graph.m_obBitmap, 400, 100));
+            }
         }
 
         [Fact]

@@ -58,6 +58,11 @@ namespace ASPNet_Drawing
 				PointF ptXAxis = new PointF();
 				ptXAxis.X = (float)(m_ChartAxis.Origin.X + (m_iXAxisSpan/2.0) - (m_dEqualBarWidth/2.0));
 				ptXAxis.Y = m_ChartAxis.Origin.Y;
+				if( GraphAlignment == Alignment.Vertical )
+				{
+					ptXAxis.X = m_ChartAxis.Origin.X;
+					ptXAxis.Y = (float)(m_ChartAxis.Origin.Y - (m_iYAxisSpan/2.0) - (m_dEqualBarWidth/2.0));
+				}
 
 				//Get the height of the bar (y axis height).
 				int iBarHeight = 0;
@@ -71,9 +76,18 @@ namespace ASPNet_Drawing
 					{
 						iBarHeight = (int)(pslObj.Y * m_dBarHeightScale);
 						iBarWidth = (int)m_dDrawBarWidth;
-						ptXAxis.Y -= iBarHeight;
-						DrawBar(m_obGraphics, (int)ptXAxis.X, (int)ptXAxis.Y, iBarWidth, iBarHeight, 
-							0.0, oBarColor);
+						if( GraphAlignment == Alignment.Vertical )
+						{
+							DrawBar(m_obGraphics, (int)ptXAxis.X, (int)ptXAxis.Y, iBarHeight, iBarWidth, 
+								0.0, oBarColor);
+							ptXAxis.X += iBarHeight;
+						}
+						else
+						{
+							ptXAxis.Y -= iBarHeight;
+							DrawBar(m_obGraphics, (int)ptXAxis.X, (int)ptXAxis.Y, iBarWidth, iBarHeight, 
+								0.0, oBarColor);
+						}
 					}
 					aDataBarBrush.Dispose();
 				}
@@ -94,26 +108,26 @@ namespace ASPNet_Drawing
 		/// <exception cref="Exception">Generic exception.</exception>
 		protected override bool CalculateBarHeightScale()
 		{
+			ArrayList pslList = (ArrayList)m_obIslandList[0];
+			if( (pslList == null) || (pslList.Count == 0) )
+			{
+				Trace.WriteLine("There is no data list present in the array.");
+				return false;
+			}
+			m_dMaxYValue = 0;
+			int iCount = pslList.Count;
+			for(int j=0; j<iCount; j++)
+			{
+				GraphDataObject pslObj = (GraphDataObject) pslList[j];
+				m_dMaxYValue += pslObj.Y;
+			}
+			m_iMaxYVal = ((int)((m_dMaxYValue/m_iYTickSpacing) + 0.5) + 1)*m_iYTickSpacing;
 			if( GraphAlignment == Alignment.Vertical )
 			{
 				m_dBarHeightScale = (double)m_iXAxisSpan/(MaxYValue-MinYValue);
 			}
 			else
 			{
-				ArrayList pslList = (ArrayList)m_obIslandList[0];
-				if( (pslList == null) || (pslList.Count == 0) )
-				{
-					Trace.WriteLine("There is no data list present in the array.");
-					return false;
-				}
-				m_dMaxYValue = 0;
-				int iCount = pslList.Count;
-				for(int j=0; j<iCount; j++)
-				{
-					GraphDataObject pslObj = (GraphDataObject) pslList[j];
-					m_dMaxYValue += pslObj.Y;
-				}
-				m_iMaxYVal = ((int)((m_dMaxYValue/m_iYTickSpacing) + 0.5) + 1)*m_iYTickSpacing;
 				m_dBarHeightScale = (double)m_iYAxisSpan/(MaxYValue-MinYValue);
 			}
 			return true;
